@@ -1,0 +1,338 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration.Install;
+using System.ServiceProcess;
+using System.ComponentModel;
+using System.IO;
+
+using EdiCore.Logic;
+using EdiCore.Remote;
+using EdiCore.Settings;
+using EdiCore.Utils;
+using Microsoft.Win32;
+
+namespace EdiService
+{
+	/// <summary>
+	/// Service entry point
+	/// </summary>
+	static class Program
+	{
+		static void Main(string[] args)
+		{
+			// Arguments other than "/console" do nothing and the process exits.
+			if (args.Length > 0)
+			{
+				if (args[0] == "/console")
+				{
+					EdiService myService = new EdiService();
+					myService.DoStart();
+
+					Console.WriteLine("EdiService is started in console mode.");
+					Console.WriteLine("Press enter to stop EdiService.");
+					Console.ReadLine();
+
+					myService.DoStop();
+					return;
+				}
+			}
+			else
+			{
+				ServiceBase[] ServicesToRun;
+				ServicesToRun = new ServiceBase[] { new EdiService() };
+				ServiceBase.Run(ServicesToRun);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Main class for EDI service
+	/// </summary>
+	public class EdiService : ServiceBase
+	{
+		private IContainer components;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			components = new Container();
+			this.ServiceName = "EdiService service";
+		}
+
+		#region Service timer and control
+
+		System.Timers.Timer _timer = new System.Timers.Timer(1000);
+		bool _isFirstStart = true;
+		int _minutes;
+		DateTime _startTime;
+
+		public EdiService()
+		{
+			InitializeComponent();
+			_timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);
+		}
+
+		public bool IsRunning
+		{
+			get { return _timer.Enabled; }
+		}
+
+		public void DoStart()
+		{
+			OnStart(new string[] {"/console"});
+		}
+
+		public void DoStop()
+		{
+			OnStop();
+		}
+
+		/// <summary>
+		/// Start the timer
+		/// </summary>
+		public void StartTimer()
+		{
+			if (!_timer.Enabled)
+			{
+				// Timer is not started - start it
+				EdiLogic.Instance.DeserializeSetting();
+
+				if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.AsSchedule)
+				{
+					// Interval in minutes; 2 hours 30 minutes gives 150. Zero makes every tick
+					// run.
+					_minutes = 
+						EdiLogic.Instance.Settings.OperationMode.Duration.EveryHour * 60 + 
+						EdiLogic.Instance.Settings.OperationMode.Duration.EveryMinute;
+					_startTime = DateTime.Now;
+				}
+				else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.DuringPeriod)
+				{
+					_minutes =
+						EdiLogic.Instance.Settings.OperationMode.Period.EveryHour * 60 +
+						EdiLogic.Instance.Settings.OperationMode.Period.EveryMinute;
+
+					// Window start for today. Before From the difference is negative, but the
+					// first run is still forced by _isFirstStart.
+					_startTime = new DateTime(
+						DateTime.Now.Year,
+						DateTime.Now.Month,
+						DateTime.Now.Day,
+						EdiLogic.Instance.Settings.OperationMode.Period.FromHours,
+						EdiLogic.Instance.Settings.OperationMode.Period.FromMinutes,
+						0);
+				}
+				else
+				{
+					_minutes = 0;
+					_startTime = DateTime.Now;
+				}
+
+				_isFirstStart = true;
+				_timer.Start();
+			}
+		}
+
+		/// <summary>
+		/// Stop the timer
+		/// </summary>
+		public void StopTimer()
+		{
+			if (_timer.Enabled)
+			{
+				// Timer is started - stop it
+				_minutes = 0;
+				// Stop forgets the interval; PauseTimer keeps _minutes and _startTime so Resume
+				// goes on with the same schedule.
+				_timer.Stop();
+			}
+		}
+
+		/// <summary>
+		/// Pause the timer
+		/// </summary>
+		public void PauseTimer()
+		{
+			if (_timer.Enabled)
+			{
+				_timer.Stop();
+			}
+		}
+
+		/// <summary>
+		/// Resume the timer
+		/// </summary>
+		public void ResumeTimer()
+		{
+			if (!_timer.Enabled)
+			{
+				_timer.Start();
+			}
+		}
+
+		/// <summary>
+		/// Main action - checks for scheduled tasks
+		/// </summary>
+		/// <param name="sender">Timer</param>
+		/// <param name="e">Arguments</param>
+		void timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+		{
+			if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.AsSchedule)
+			{
+				// Every xx hours yy minutes
+				DateTime currentTime = DateTime.Now;
+				TimeSpan ts = currentTime.Subtract(_startTime);
+
+				// _isFirstStart forces one run on the first tick after StartTimer, even if the
+				// interval has not passed yet.
+				if (ts.TotalMinutes >= _minutes || _isFirstStart)
+				{
+					// Time to do smth
+					_isFirstStart = false;
+					// The timer is disabled for the whole run so Elapsed does not fire again while
+					// SendReceiveAll is still working. Setting Enabled back to true restarts the
+					// one-second interval.
+					_timer.Enabled = false;
+					EdiLogic.Instance.SendReceiveAll(false, null);
+					// The next interval counts from the end of the run, so a run lasting 10
+					// minutes with a 60 minute interval gives 70 minutes between starts.
+					_startTime = DateTime.Now;
+					_timer.Enabled = true;
+				}
+			}
+			else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.EveryDay)
+			{
+				// At HH:mm every day
+				DateTime currentTime = DateTime.Now;
+
+				// Matches a whole minute, so several ticks can land in it. A run that ends within
+				// the same minute can start again in that minute.
+				if (currentTime.Hour == EdiLogic.Instance.Settings.OperationMode.EveryDay.AtHours
+					&& currentTime.Minute == EdiLogic.Instance.Settings.OperationMode.EveryDay.AtMinutes)
+				{
+					// Time to do smth
+					_isFirstStart = false;
+					_timer.Enabled = false;
+					EdiLogic.Instance.SendReceiveAll(false, null);
+					_timer.Enabled = true;
+				}
+			}
+			else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.DuringPeriod)
+			{
+				// During period every xx hours yy minutes
+				DateTime currentTime = DateTime.Now;
+
+				// Window test on hours and minutes of the current day only. A window crossing
+				// midnight (From 22:00, Till 02:00) leaves the first clause never true, so only
+				// the exact From and Till hours can match.
+				if ((currentTime.Hour > EdiLogic.Instance.Settings.OperationMode.Period.FromHours
+					&& currentTime.Hour < EdiLogic.Instance.Settings.OperationMode.Period.TillHours)
+					|| (currentTime.Hour == EdiLogic.Instance.Settings.OperationMode.Period.FromHours
+					&& currentTime.Minute >= EdiLogic.Instance.Settings.OperationMode.Period.FromMinutes)
+					|| (currentTime.Hour == EdiLogic.Instance.Settings.OperationMode.Period.TillHours
+					&& currentTime.Minute <= EdiLogic.Instance.Settings.OperationMode.Period.TillMinutes))
+				{
+					TimeSpan ts = DateTime.Now.Subtract(_startTime);
+
+					// The first tick inside the window runs at once. _startTime is kept at the
+					// window start after that run, so later runs fall on From plus multiples of
+					// _minutes.
+					if (ts.TotalMinutes >= _minutes || _isFirstStart)
+					{
+						// Time to do smth
+						_timer.Enabled = false;
+						EdiLogic.Instance.SendReceiveAll(false, null);
+
+						if (!_isFirstStart)
+							_startTime = DateTime.Now;
+
+						_timer.Enabled = true;
+						_isFirstStart = false;
+					}
+				}
+			}
+		}
+
+		#endregion
+
+		protected override void OnStart(string[] args)
+		{
+			// The console start passes "/console", so only the service start, which gets no
+			// arguments, changes the working directory.
+			if (args.Length == 0)
+			{
+				// Set the working directory to where the service is
+				try
+				{
+					RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"System\CurrentControlSet\Services\" + ServiceName + @"\", true);
+					object val = regKey.GetValue("ImagePath", null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+
+					// ImagePath can be quoted and is read without expanding environment names. The
+					// quotes are removed before the folder is taken.
+					string str_instFolder = Path.GetDirectoryName(string.Format("{0}", val).Replace("\"", ""));
+					Directory.SetCurrentDirectory(str_instFolder);
+
+					regKey.Close();
+				}
+				catch (Exception ex)
+				{
+					EdiLogger.ErrorWithoutEmail(string.Format("Can't setup directory: {0}", ex.Message));
+				}
+			}
+
+			EdiCore.Utils.EdiLogger.Info("Starting \"EdiService\" service...");
+			StartTimer();
+			EdiCore.Utils.EdiLogger.Info("Starting \"EdiService\" service... done");
+		}
+
+		protected override void OnStop()
+		{
+			StopTimer();
+			EdiCore.Utils.EdiLogger.Info("EdiService service is stopped");
+		}
+
+		protected override void OnPause()
+		{
+			PauseTimer();
+			EdiCore.Utils.EdiLogger.Info("EdiService service is paused");
+		}
+
+		protected override void OnContinue()
+		{
+			ResumeTimer();
+			EdiCore.Utils.EdiLogger.Info("EdiService service is resumed");
+		}
+	}
+
+	/// <summary>
+	/// Installer class
+	/// </summary>
+	[RunInstaller(true)]
+	public class ProjectInstaller : Installer
+	{
+		ServiceProcessInstaller spi = null;
+		ServiceInstaller si = null;
+
+		public ProjectInstaller()
+		{
+			spi = new ServiceProcessInstaller();
+			spi.Account = ServiceAccount.LocalSystem;
+
+			si = new ServiceInstaller();
+			// Must match the ServiceName set in InitializeComponent, because OnStart builds the
+			// registry path from it.
+			si.ServiceName = "EdiService service";
+			si.StartType = ServiceStartMode.Automatic;
+
+			this.Installers.AddRange(new Installer[] { spi, si });
+		}
+	}
+}
