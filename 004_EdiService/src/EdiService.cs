@@ -105,7 +105,7 @@ namespace EdiService
 				// Timer is not started - start it
 				EdiLogic.Instance.DeserializeSetting();
 
-				if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.AsSchedule)
+				if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.Duration)
 				{
 					// Interval in minutes; 2 hours 30 minutes gives 150. Zero makes every tick
 					// run.
@@ -114,7 +114,7 @@ namespace EdiService
 						EdiLogic.Instance.Settings.OperationMode.Duration.EveryMinute;
 					_startTime = DateTime.Now;
 				}
-				else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.DuringPeriod)
+				else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.Period)
 				{
 					_minutes =
 						EdiLogic.Instance.Settings.OperationMode.Period.EveryHour * 60 +
@@ -185,7 +185,7 @@ namespace EdiService
 		/// <param name="e">Arguments</param>
 		void timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.AsSchedule)
+			if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.Duration)
 			{
 				// Every xx hours yy minutes
 				DateTime currentTime = DateTime.Now;
@@ -225,7 +225,7 @@ namespace EdiService
 					_timer.Enabled = true;
 				}
 			}
-			else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.DuringPeriod)
+			else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.Period)
 			{
 				// During period every xx hours yy minutes
 				DateTime currentTime = DateTime.Now;

@@ -1,6 +1,5 @@
 using System.ServiceProcess;
 using EdiCore;
-using EdiCore.Directory;
 
 namespace EdiController.UI
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using EdiController.Properties;
 using EdiCore.Settings;
@@ -134,8 +135,8 @@ namespace EdiController.UI
             // the manager.
             if (everyDayRadBtn.Checked)
             {
-                OperationMode = EOperatingMode.OnDaily;
-        UIManager.SetMainFormOperationMode(EOperatingMode.OnDaily);
+                OperationMode = EOperatingMode.EveryDay;
+        UIManager.SetMainFormOperationMode(EOperatingMode.EveryDay);
             }
         }
 
@@ -143,8 +144,8 @@ namespace EdiController.UI
         {
             if (durationRadBtn.Checked)
             {
-                OperationMode = EOperatingMode.OnDuration;
-        UIManager.SetMainFormOperationMode(EOperatingMode.OnDuration);
+                OperationMode = EOperatingMode.Duration;
+        UIManager.SetMainFormOperationMode(EOperatingMode.Duration);
             }
         }
 
@@ -152,8 +153,8 @@ namespace EdiController.UI
         {
             if (periodRadBtn.Checked)
             {
-                OperationMode = EOperatingMode.OnPeriod;
-        UIManager.SetMainFormOperationMode(EOperatingMode.OnPeriod);
+                OperationMode = EOperatingMode.Period;
+        UIManager.SetMainFormOperationMode(EOperatingMode.Period);
             }
         }
 
@@ -292,8 +293,8 @@ namespace EdiController.UI
         private void startStopBtn_Click(object sender, EventArgs e)
         {
             // The button and both start/stop menu items share this handler. What it does depends
-            // on the service state at the moment of the click.
-            if (UIManager.IsServiceRunning)
+            // on the service state, or on a running send/receive pass, at the moment of the click.
+            if (UIManager.IsServiceRunning || UIManager.IsSendingAnReceiving)
       {
                 UIManager.CancelOperation();
             }
@@ -302,6 +303,15 @@ namespace EdiController.UI
                 UIManager.StartService();
             }
 
+        }
+
+        private void sendReceiveAllBtn_Click(object sender, EventArgs e)
+        {
+            // The button and both send/receive menu items share this handler. The pass runs off
+            // the UI thread; UIManager's setters marshal back to it.
+            Thread thread = new Thread(UIManager.SendReceiveAll);
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         private void addLicenceToolStripMenuItem_Click(object sender, EventArgs e)

@@ -56,7 +56,6 @@ namespace EdiCore.Logic
         }
 
         static EdiLogic _instance;
-        BuildString _bs = new BuildString();
 
         private EdiLogic()
         {
@@ -116,7 +115,7 @@ namespace EdiCore.Logic
             return string.Empty;
         }
 
-        private void sendBinaryFile(ConnectionSettings connection, EDIWebService service, FileInfo file, string documentType)
+        private void sendBinaryFile(ConnectionSettings connection, EDIService service, FileInfo file, string documentType)
         {
             EdiLogger.Info(string.Format("<{0}> Reading file \"{1}\" for send...", connection.Name, file.FullName));
             byte[] data = new byte[file.Length];
@@ -147,7 +146,7 @@ namespace EdiCore.Logic
             if (data != null)
             {
                 EdiLogger.Info(string.Format("<{0}> Sending file \"{1}\"...", connection.Name, file.FullName));
-                retRes result = new retRes();
+                RetRes result = new RetRes();
                 try
                 {
                     EdiLogger.Debug(string.Format("[{0}] Sending binary params.", connection.Name));
@@ -155,7 +154,7 @@ namespace EdiCore.Logic
                     EdiLogger.Debug("PartnerILN = " + connection.Credentials.User);
                     EdiLogger.Debug("DocumentType = " + documentType);
                     EdiLogger.Debug("FileName = " + file.Name);
-                    result = service.sendBinary(connection.Credentials.User, connection.Credentials.Password, "", documentType, file.Name, data);
+                    result = service.SendBinary(connection.Credentials.User, connection.Credentials.Password, "", documentType, file.Name, data);
                     EdiLogger.Info(string.Format("<{0}> Sending file \"{1}\"... done", connection.Name, file.FullName));
                 }
                 catch (Exception ex)
@@ -171,7 +170,7 @@ namespace EdiCore.Logic
             }
         }
 
-        private void sendXmlFile(ConnectionSettings connection, EDIWebService service, FileInfo file, string documentType)
+        private void sendXmlFile(ConnectionSettings connection, EDIService service, FileInfo file, string documentType)
         {
             EdiLogger.Info(string.Format("<{0}> Reading file \"{1}\" for send...", connection.Name, file.FullName));
             XmlDocument doc;
@@ -190,7 +189,7 @@ namespace EdiCore.Logic
             if (doc != null)
             {
                 EdiLogger.Info(string.Format("<{0}> Sending file \"{1}\"...", connection.Name, file.FullName));
-                retRes result = new retRes();
+                RetRes result = new RetRes();
                 try
                 {
                     EdiLogger.Debug(string.Format("[{0}] Sending xml params.", connection.Name));
@@ -199,7 +198,7 @@ namespace EdiCore.Logic
                     EdiLogger.Debug("DocumentType = " + documentType);
                     EdiLogger.Debug("Content = " + doc.OuterXml);
                     EdiLogger.Debug("Version = " + file.Name);
-                    result = service.send(connection.Credentials.User, connection.Credentials.Password, getPartiesReceiver(doc), documentType, file.Name, "", "", "", doc.OuterXml, 100);
+                    result = service.Send(connection.Credentials.User, connection.Credentials.Password, getPartiesReceiver(doc), documentType, file.Name, "", "", "", doc.OuterXml, 100);
                     EdiLogger.Info(string.Format("<{0}> Sending file \"{1}\"... done", connection.Name, file.FullName));
                 }
                 catch (Exception ex)
@@ -215,7 +214,7 @@ namespace EdiCore.Logic
             }
         }
 
-        private void sendXmlFile(ConnectionSettings connection, EDIWebService service, FileInfo file)
+        private void sendXmlFile(ConnectionSettings connection, EDIService service, FileInfo file)
         {
             EdiLogger.Info(string.Format("<{0}> Reading file \"{1}\" for send...", connection.Name, file.FullName));
             XmlDocument doc;
@@ -234,7 +233,7 @@ namespace EdiCore.Logic
             if (doc != null)
             {
                 EdiLogger.Info(string.Format("<{0}> Sending file \"{1}\"...", connection.Name, file.FullName));
-                retRes result = new retRes();
+                RetRes result = new RetRes();
                 try
                 {
                     EdiLogger.Debug(string.Format("[{0}] Sending xml params.", connection.Name));
@@ -243,7 +242,7 @@ namespace EdiCore.Logic
                     EdiLogger.Debug("DocumentType = " + getDocumnetType(doc));
                     EdiLogger.Debug("Content = " + doc.OuterXml);
                     EdiLogger.Debug("Version = " + file.Name);
-                    result = service.send(connection.Credentials.User, connection.Credentials.Password, getPartiesReceiver(doc), getDocumnetType(doc), file.Name, "", "", "", doc.OuterXml, 100);
+                    result = service.Send(connection.Credentials.User, connection.Credentials.Password, getPartiesReceiver(doc), getDocumnetType(doc), file.Name, "", "", "", doc.OuterXml, 100);
                     EdiLogger.Info(string.Format("<{0}> Sending file \"{1}\"... done", connection.Name, file.FullName));
                 }
                 catch (Exception ex)
@@ -259,10 +258,10 @@ namespace EdiCore.Logic
             }
         }
 
-        private void receiveFile(ConnectionSettings connection, EDIWebService service, DocumentInfo documentInfo)
+        private void receiveFile(ConnectionSettings connection, EDIService service, DocumentInfo documentInfo)
         {
             EdiLogger.Info(string.Format("<{0}> Receiving file...", connection.Name));
-            retRes result = new retRes();
+            RetRes result = new RetRes();
             try
             {
                 EdiLogger.Debug(string.Format("[{0}] Receiving params.", connection.Name));
@@ -272,7 +271,7 @@ namespace EdiCore.Logic
                 EdiLogger.Debug("TrackingID = " + documentInfo.TrackingId);
                 EdiLogger.Debug("DocumentStandard = " + documentInfo.Standard);
                 EdiLogger.Debug("FileName = " + documentInfo.FileName);
-                result = service.receive(connection.Credentials.User, connection.Credentials.Password, documentInfo.PartnerILN, documentInfo.DocumentType, documentInfo.TrackingId, documentInfo.Standard, "N", 100);
+                result = service.Receive(connection.Credentials.User, connection.Credentials.Password, documentInfo.PartnerILN, documentInfo.DocumentType, documentInfo.TrackingId, documentInfo.Standard, "N", 100);
                 EdiLogger.Info(string.Format("<{0}> Receiving file... done", connection.Name));
             }
             catch (Exception ex)
@@ -309,7 +308,7 @@ namespace EdiCore.Logic
                     EdiLogger.Info(string.Format("<{0}> Changing document status...", connection.Name));
                     try
                     {
-                        result = service.changeDocumentStatus(connection.Credentials.User, connection.Credentials.Password, documentInfo.TrackingId, "R");
+                        result = service.ChangeDocumentStatus(connection.Credentials.User, connection.Credentials.Password, documentInfo.TrackingId, "R");
                     }
                     catch (Exception ex)
                     {
@@ -330,10 +329,10 @@ namespace EdiCore.Logic
             }
         }
 
-        private void receiveBinaryFile(ConnectionSettings connection, EDIWebService service, DocumentInfo documentInfo)
+        private void receiveBinaryFile(ConnectionSettings connection, EDIService service, DocumentInfo documentInfo)
         {
             EdiLogger.Info(string.Format("<{0}> Receiving binary file...", connection.Name));
-            ediFileData result = new ediFileData();
+            EdiFileData result = new EdiFileData();
             try
             {
                 EdiLogger.Debug(string.Format("[{0}] Receiving params.", connection.Name));
@@ -343,7 +342,7 @@ namespace EdiCore.Logic
                 EdiLogger.Debug("TrackingID = " + documentInfo.TrackingId);
                 EdiLogger.Debug("DocumentStandard = " + documentInfo.Standard);
                 EdiLogger.Debug("FileName = " + documentInfo.FileName);
-                result = service.receiveBinary(connection.Credentials.User, connection.Credentials.Password, documentInfo.PartnerILN, documentInfo.DocumentType, documentInfo.TrackingId);
+                result = service.ReceiveBinary(connection.Credentials.User, connection.Credentials.Password, documentInfo.PartnerILN, documentInfo.DocumentType, documentInfo.TrackingId);
                 EdiLogger.Info(string.Format("<{0}> Receiving binary file... done", connection.Name)); 
             }
             catch (Exception ex)
@@ -362,10 +361,10 @@ namespace EdiCore.Logic
                 {
                     EdiFiles.BackupFile(new FileInfo(fileName), _ediSettings.Paths.BackupPath, connection.Name, documentInfo.DocumentType);
                     EdiLogger.Info(string.Format("<{0}> Changing document status...", connection.Name));
-                    retRes statusResult = new retRes();
+                    RetRes statusResult = new RetRes();
                     try
                     {
-                        statusResult = service.changeDocumentStatus(connection.Credentials.User, connection.Credentials.Password, documentInfo.TrackingId, "R");
+                        statusResult = service.ChangeDocumentStatus(connection.Credentials.User, connection.Credentials.Password, documentInfo.TrackingId, "R");
                     }
                     catch (Exception ex)
                     {
@@ -386,7 +385,7 @@ namespace EdiCore.Logic
             }
         }
 
-        private void sendXml(ConnectionSettings connection, EDIWebService service, IEdiController controller)
+        private void sendXml(ConnectionSettings connection, EDIService service, IEdiController controller)
         {
             try
             {
@@ -431,7 +430,7 @@ namespace EdiCore.Logic
             }
         }
 
-        private void sendBinaries(ConnectionSettings connection, EDIWebService service, IEdiController controller)
+        private void sendBinaries(ConnectionSettings connection, EDIService service, IEdiController controller)
         {
             try
             {
@@ -507,7 +506,7 @@ namespace EdiCore.Logic
             }
         }
 
-        private void receiveListMBFiles(ConnectionSettings connection, EDIWebService service, IEdiController controller)
+        private void receiveListMBFiles(ConnectionSettings connection, EDIService service, IEdiController controller)
         {
             try
             {
@@ -522,10 +521,10 @@ namespace EdiCore.Logic
                     }
                     controller.SetStatusMessage("Checking for incoming files.");
                 }
-                retRes result = new retRes();
+                RetRes result = new RetRes();
                 try
                 {
-                    result = service.listMBAll(connection.Credentials.User, connection.Credentials.Password, true, true);
+                    result = service.ListMBAll(connection.Credentials.User, connection.Credentials.Password);
                     EdiLogger.Info("Checking for incoming files... done");
                 }
                 catch (Exception ex)
@@ -618,13 +617,13 @@ namespace EdiCore.Logic
             }
         }
 
-        private bool changeStatusForDocument(ConnectionSettings connection, EDIWebService service, DocumentInfo documentInfo)
+        private bool changeStatusForDocument(ConnectionSettings connection, EDIService service, DocumentInfo documentInfo)
         {
             EdiLogger.Info(string.Format("<{0}> Changing document status from cache... ", connection.Name));
-            retRes result = new retRes();
+            RetRes result = new RetRes();
             try
             {
-                result = service.changeDocumentStatus(connection.Credentials.User, connection.Credentials.Password, documentInfo.TrackingId, "R");
+                result = service.ChangeDocumentStatus(connection.Credentials.User, connection.Credentials.Password, documentInfo.TrackingId, "R");
             }
             catch (Exception ex)
             {
@@ -639,7 +638,7 @@ namespace EdiCore.Logic
             return false;
         }
 
-        private void changeDocumentStatusesFromCache(ConnectionSettings connection, EDIWebService service)
+        private void changeDocumentStatusesFromCache(ConnectionSettings connection, EDIService service)
         {
             EdiLogger.Info(string.Format("Changing statuses of cached documents..."));
             try {
@@ -666,7 +665,7 @@ namespace EdiCore.Logic
             }   
         }
 
-        private void sendReceive(ConnectionSettings connection, EDIWebService service, IEdiController controller)
+        private void sendReceive(ConnectionSettings connection, EDIService service, IEdiController controller)
         {
             EdiLogger.Info(string.Format("Sending and receiving for \"{0}\" connection...", connection.Name));
             changeDocumentStatusesFromCache(connection, service);
@@ -712,15 +711,15 @@ namespace EdiCore.Logic
             EdiLogger.Info(string.Format("Sending and receiving for \"{0}\" connection... done", connection.Name));
         }
 
-        private void getStatuses(ConnectionSettings connection, EDIWebService service)
+        private void getStatuses(ConnectionSettings connection, EDIService service)
         {
             try
             {
                 EdiLogger.Info(string.Format("\"{0}\" receiving statuses...", connection.Name));
-                retRes result = new retRes();
+                RetRes result = new RetRes();
                 try
                 {
-                    result = service.listPBExAll(connection.Credentials.User, connection.Credentials.Password);
+                    result = service.ListPBExAll(connection.Credentials.User, connection.Credentials.Password);
                 }
                 catch (Exception ex)
                 {
@@ -747,10 +746,10 @@ namespace EdiCore.Logic
                     if (getResult)
                     {
                         EdiLogger.Info(string.Format("\"{0}\" sending statuses back...", connection.Name));
-                        retRes refRes = new retRes();
+                        RetRes refRes = new RetRes();
                         try
                         {
-                            refRes = service.send(connection.Credentials.User, connection.Credentials.Password, connection.Credentials.User, "STATUS", "", "", "N", "", statusString, 100);
+                            refRes = service.Send(connection.Credentials.User, connection.Credentials.Password, connection.Credentials.User, "STATUS", "", "", "N", "", statusString, 100);
                         }
                         catch (Exception ex)
                         {
@@ -771,7 +770,7 @@ namespace EdiCore.Logic
             }
         }
 
-        private bool checkForError(retRes result, ConnectionSettings connection)
+        private bool checkForError(RetRes result, ConnectionSettings connection)
         { 
             if (result == null)
             {
@@ -816,7 +815,7 @@ namespace EdiCore.Logic
             return flag;
         }
 
-        private bool checkForError(ediFileData result, ConnectionSettings connection)
+        private bool checkForError(EdiFileData result, ConnectionSettings connection)
         {
             if (result == null)
             {
@@ -874,15 +873,15 @@ namespace EdiCore.Logic
             }
         }
 
-        private string getRelations(ConnectionSettings connection, EDIWebService service)
+        private string getRelations(ConnectionSettings connection, EDIService service)
         {
             try
             {
                 EdiLogger.Info(string.Format("\"{0}\" receiveing relations...", connection.Name));
-                retRes result = new retRes();
+                RetRes result = new RetRes();
                 try
                 {
-                    result = service.relationships(connection.Credentials.User, connection.Credentials.Password, 100);
+                    result = service.Relationships(connection.Credentials.User, connection.Credentials.Password, 100);
                 }
                 catch (Exception ex)
                 {
@@ -902,9 +901,9 @@ namespace EdiCore.Logic
             return null;
         }
 
-        private EDIWebService getService(ConnectionSettings connection)
+        private EDIService getService(ConnectionSettings connection)
         {
-            EDIWebService service = new EDIWebService();
+            EDIService service = new EDIService();
             service.Url = connection.Address;
             service.Timeout = this.Settings.TimeoutMS;
             if (_ediSettings.Proxy.UseProxy)
@@ -1005,14 +1004,14 @@ namespace EdiCore.Logic
 
         public OutDocumentTypeCollection GetOutRelations(ConnectionSettings connection)
         {
-            EDIWebService service = getService(connection);
+            EDIService service = getService(connection);
             string relations = getRelations(connection, service);
             return analyzeOutRelations(relations);
         }
 
         public InDocumentTypeCollection GetInRelations(ConnectionSettings connection)
         {
-            EDIWebService service = getService(connection);
+            EDIService service = getService(connection);
             string relations = getRelations(connection, service);
             return analyzeInRelations(relations);
         }
@@ -1070,12 +1069,12 @@ namespace EdiCore.Logic
                         continue;
                     }
 
-                    EDIWebService service = getService(connection);                    
+                    EDIService service = getService(connection);                    
                     EdiLogger.Info("Checking for need update...");
-                    retRes result = new retRes();
+                    RetRes result = new RetRes();
                     try
                     {
-                        result = service.needUpdate(connection.Credentials.User, connection.Credentials.Password, 100);
+                        result = service.NeedUpdate(connection.Credentials.User, connection.Credentials.Password, 100);
                     }
                     catch (Exception ex)
                     {

@@ -1,0 +1,133 @@
+using System.IO;
+using EdiCore.Data;
+using EdiCore.Logic;
+using EdiCore.Settings;
+using Xunit;
+
+namespace EdiTests
+{
+    public class CoreTests
+    {
+        public CoreTests()
+        {
+            Directory.SetCurrentDirectory(TestFolder.Bin);
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndLoadedBackWithEverySection()
+        {
+            EdiSettings settings = new EdiSettings();
+            settings.Deserialize(TestFolder.Combine("missing.xml"));
+            settings.ControllerName = "Office";
+            settings.Timeout = 42;
+            settings.Proxy.UseProxy = true;
+            settings.Proxy.Address = "http://proxy.local:3128";
+            settings.Proxy.Credentials.User = "proxyuser";
+            settings.Parser.Path = "parser.exe";
+            settings.Parser.Settings = "parsersettings.exe";
+            settings.OperationMode.Mode = EOperatingMode.Period;
+            settings.OperationMode.Duration.EveryMinute = 15;
+            settings.OperationMode.EveryDay.AtHours = 6;
+            settings.OperationMode.Period.TillHours = 18;
+            settings.Documents.XmlEncoding = "iso-8859-2";
+            settings.Archive.KeepBackup = 3;
+            settings.SMTP.Host = "mail.local";
+            settings.SMTP.Credentials.Password = "mailpw";
+            settings.Paths.ImportPath = TestFolder.Combine("import");
+            settings.Language = Languages.GetLanguageByValue("hu-HU");
+            ConnectionSettings connection = new ConnectionSettings();
+            connection.Name = "Shop";
+            connection.Credentials.User = "1111";
+            connection.DocumentTypes = new OutDocumentTypeCollection();
+            connection.DocumentTypes.Add(new OutDocumentTypeSettings { DocumentType = "INVOIC", Path = "out", Mask = ".*" });
+            connection.DocumentInTypes = new InDocumentTypeCollection();
+            connection.DocumentInTypes.Add(new InDocumentTypeSettings { DocumentType = "ORDERS", Path = "in", Mask = "^O" });
+            settings.Connections.Add(connection);
+            string file = TestFolder.Combine("roundtrip.xml");
+            settings.Serialize(file);
+
+            EdiSettings loaded = new EdiSettings();
+            loaded.Deserialize(file);
+
+            Assert.Equal("Office", loaded.ControllerName);
+            Assert.Equal(42, loaded.Timeout);
+            Assert.True(loaded.Proxy.UseProxy);
+            Assert.Equal("http://proxy.local:3128", loaded.Proxy.Address);
+            Assert.Equal("proxyuser", loaded.Proxy.Credentials.User);
+            Assert.Equal("parser.exe", loaded.Parser.Path);
+            Assert.Equal("parsersettings.exe", loaded.Parser.Settings);
+            Assert.Equal(EOperatingMode.Period, loaded.OperationMode.Mode);
+            Assert.Equal(15, loaded.OperationMode.Duration.EveryMinute);
+            Assert.Equal(6, loaded.OperationMode.EveryDay.AtHours);
+            Assert.Equal(18, loaded.OperationMode.Period.TillHours);
+            Assert.Equal("iso-8859-2", loaded.Documents.XmlEncoding);
+            Assert.Equal(3, loaded.Archive.KeepBackup);
+            Assert.Equal("mail.local", loaded.SMTP.Host);
+            Assert.Equal("mailpw", loaded.SMTP.Credentials.Password);
+            Assert.Equal(TestFolder.Combine("import"), loaded.Paths.ImportPath);
+            Assert.Equal("hu-HU", loaded.Language.Value);
+            ConnectionSettings back = Assert.Single(loaded.Connections);
+            Assert.Equal("Shop", back.Name);
+            Assert.Equal("1111", back.Credentials.Credential.UserName);
+            Assert.Equal("out", Assert.Single(back.DocumentTypes).Path);
+            Assert.Equal("^O", Assert.Single(back.DocumentInTypes).Mask);
+            Assert.Contains("<DocumentTypeIn>", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void LanguagesGiveTheListedInstanceAndEnglishForAnUnknownValue()
+        {
+            Assert.Same(Languages.Avaliable[1], Languages.GetLanguageByValue("hu-HU"));
+            Assert.Same(Languages.GetEnglish(), Languages.GetLanguageByValue("xx-XX"));
+            Assert.Contains(Languages.GetEnglish(), Languages.Avaliable);
+        }
+
+        [Fact]
+        public void ConnectionsAreFoundAndRemovedByName()
+        {
+            ConnectionCollection connections = new ConnectionCollection();
+            connections.Add(new ConnectionSettings { Name = "A" });
+            connections.Add(new ConnectionSettings { Name = "B" });
+            Assert.True(connections.Contains("B"));
+            connections.RemoveByName("B");
+            Assert.False(connections.Contains("B"));
+            Assert.True(connections.Contains("A"));
+        }
+
+        [Fact]
+        public void StatusCacheIsSavedAndLoadedBack()
+        {
+            DocumentInoCache cache = new DocumentInoCache();
+            cache.Documents.Add(new DocumentInfo { TrackingId = "T1", Receiver = "1111" });
+            cache.Documents.Add(new DocumentInfo { TrackingId = "T2", Receiver = "2222" });
+            string file = TestFolder.Combine("cache_test.xml");
+            cache.Serialize(file);
+
+            DocumentInoCache loaded = new DocumentInoCache();
+            loaded.Deserialize(file);
+
+            Assert.True(loaded.Documents.HasTrackingId("T2"));
+            Assert.Equal("T1", Assert.Single(loaded.Documents.GetDocumentsForILN("1111")).TrackingId);
+            loaded.Documents.RemoveByTrackingId("T1");
+            Assert.False(loaded.Documents.HasTrackingId("T1"));
+            loaded.Deserialize(TestFolder.Combine("no_such_cache.xml"));
+            Assert.Empty(loaded.Documents);
+        }
+
+        [Fact]
+        public void LicenceListStaysEmptyForAKeyThatCannotBeDecoded()
+        {
+            File.WriteAllText(TestFolder.Combine("shop.key"), "not a licence\n");
+            try
+            {
+                EdiLogic.Instance.GetLicences();
+                Assert.Empty(EdiLogic.Instance.Licences);
+                Assert.Contains("Can't read licence file", TestFolder.EventsLog());
+            }
+            finally
+            {
+                File.Delete(TestFolder.Combine("shop.key"));
+            }
+        }
+    }
+}
