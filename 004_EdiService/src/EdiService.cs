@@ -213,15 +213,17 @@ namespace EdiService
 				// At HH:mm every day
 				DateTime currentTime = DateTime.Now;
 
-				// Matches a whole minute, so several ticks can land in it. A run that ends within
-				// the same minute can start again in that minute.
+				// Matches a whole minute, so several ticks can land in it; _startTime holds the
+				// last run, so a run that ends within that minute does not start again in it.
 				if (currentTime.Hour == EdiLogic.Instance.Settings.OperationMode.EveryDay.AtHours
-					&& currentTime.Minute == EdiLogic.Instance.Settings.OperationMode.EveryDay.AtMinutes)
+					&& currentTime.Minute == EdiLogic.Instance.Settings.OperationMode.EveryDay.AtMinutes
+					&& (_isFirstStart || currentTime.Subtract(_startTime).TotalMinutes >= 1))
 				{
 					// Time to do smth
 					_isFirstStart = false;
 					_timer.Enabled = false;
 					EdiLogic.Instance.SendReceiveAll(false, null);
+					_startTime = currentTime;
 					_timer.Enabled = true;
 				}
 			}

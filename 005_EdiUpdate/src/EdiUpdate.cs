@@ -113,7 +113,7 @@ namespace EdiUpdate
         {
             try
             {
-                EdiLogger.Info("Starting \"updater.exe\" application... done");
+                EdiLogger.Info("Starting \"updater.exe\" application...");
                 ProcessStartInfo _process_start_info = new ProcessStartInfo("updater.exe");
                 _process_start_info.CreateNoWindow = false;
                 _process_start_info.LoadUserProfile = true;
