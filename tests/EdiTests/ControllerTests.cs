@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EdiController.Manager;
+using EdiController.UI;
+using EdiCore.Logic;
+using EdiCore.Settings;
+using Xunit;
+
+namespace EdiTests
+{
+    /// <summary>
+    /// The window under Xvfb, loaded from and saved to settings.xml through UIManager.
+    /// </summary>
+    public class ControllerTests : IDisposable
+    {
+        private readonly MainForm _form;
+
+        public ControllerTests()
+        {
+            Directory.SetCurrentDirectory(TestFolder.Bin);
+            EdiSettings settings = new EdiSettings();
+            settings.Deserialize(TestFolder.Combine("no_settings.xml"));
+            settings.ControllerName = "Office";
+            settings.Timeout = 160;
+            settings.Proxy.UseProxy = true;
+            settings.Proxy.Address = "http://proxy.local:3128";
+            settings.Parser.Path = "parser.exe";
+            settings.OperationMode.Mode = EOperatingMode.EveryDay;
+            settings.OperationMode.EveryDay.AtHours = 5;
+            settings.SMTP.Host = "mail.local";
+            settings.SMTP.Port = 2525;
+            settings.Archive.KeepBackup = 7;
+            settings.Paths.StatusPath = TestFolder.Combine("ui", "status");
+            settings.Paths.LogPath = TestFolder.Logs;
+            settings.Language = Languages.GetEnglish();
+            foreach (string name in new[] { "Shop A", "Shop B" })
+            {
+                ConnectionSettings connection = new ConnectionSettings();
+                connection.Name = name;
+                connection.Credentials.User = name == "Shop A" ? "1111" : "2222";
+                settings.Connections.Add(connection);
+            }
+            EdiLogic.Instance.Settings = settings;
+            _form = new MainForm();
+            _form.Show();
+        }
+
+        public void Dispose()
+        {
+            UIManager.ChangeLanguage(Languages.GetEnglish());
+            _form.Hide();
+            _form.Dispose();
+        }
+
+        private static T Field<T>(MainForm form, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void EveryTabShowsTheSettingsAndSavesTheEditedValues()
+        {
+            Assert.Equal("Office - EdiController", _form.Text);
+            Assert.Equal(160, Field<NumericUpDown>(_form, "timeoutNum").Value);
+            Assert.Equal("http://proxy.local:3128", Field<TextBox>(_form, "proxyAddressTxt").Text);
+            Assert.True(_form.proxyPanel.Enabled);
+            Assert.Equal("parser.exe", Field<TextBox>(_form, "parserPathTxt").Text);
+            Assert.True(Field<RadioButton>(_form, "everyDayRadBtn").Checked);
+            Assert.False(_form.durationPanel.Enabled);
+            Assert.Equal(5, Field<NumericUpDown>(_form, "everyDayHoursUpDown").Value);
+            Assert.Equal("2525", Field<TextBox>(_form, "smtpPortTxt").Text);
+            Assert.Equal(7, Field<NumericUpDown>(_form, "archiveKeepFilesUpDown").Value);
+            Assert.Equal(TestFolder.Combine("ui", "status"), Field<TextBox>(_form, "statusPathTxt").Text);
+            Assert.Equal(2, _form.connectionsPanel.Controls.Count);
+
+            Field<NumericUpDown>(_form, "timeoutNum").Value = 190;
+            Field<TextBox>(_form, "smtpHostTxt").Text = "smtp.local";
+            Field<TextBox>(_form, "parserSettingsAppTxt").Text = "settings.exe";
+            Field<RadioButton>(_form, "periodRadBtn").Checked = true;
+            Field<NumericUpDown>(_form, "periodTillHoursUpDown").Value = 17;
+            Field<CheckBox>(_form, "useProxyChck").Checked = false;
+            Field<TextBox>(_form, "controllerNameTextBox").Text = " Depot ";
+            Field<CheckBox>(_form, "loggerDebugModeChk").Checked = false;
+            UIManager.OnSave();
+
+            EdiSettings saved = new EdiSettings();
+            saved.Deserialize(TestFolder.Combine("settings.xml"));
+            Assert.Equal(190, saved.Timeout);
+            Assert.Equal("smtp.local", saved.SMTP.Host);
+            Assert.Equal("settings.exe", saved.Parser.Settings);
+            Assert.Equal(EOperatingMode.Period, saved.OperationMode.Mode);
+            Assert.Equal(17, saved.OperationMode.Period.TillHours);
+            Assert.False(saved.Proxy.UseProxy);
+            Assert.False(_form.proxyPanel.Enabled);
+            Assert.Equal("Depot", saved.ControllerName);
+            Assert.Equal(2, saved.Connections.Count);
+        }
+
+        [Fact]
+        public void SelectedConnectionsAreRemovedWithTheirLicenceRows()
+        {
+            Assert.Equal(2, _form.licencesLst.Items.Count);
+            Assert.Equal("Shop A (1111): licence not valid", _form.licencesLst.Items[0].ToString());
+            ((ConnectionControl)_form.connectionsPanel.Controls[0]).Selected = true;
+
+            UIManager.RemoveConnection();
+
+            Assert.Equal("Shop B", Assert.Single(EdiLogic.Instance.Settings.Connections).Name);
+            Assert.Single(_form.connectionsPanel.Controls);
+            Assert.Equal("Shop B (2222): licence not valid", Assert.Single(_form.licencesLst.Items).ToString());
+        }
+
+        [Fact]
+        public void ConnectionDialogRefusesAnEmptyOrUsedName()
+        {
+            MethodInfo ok = typeof(ConnectionDialog).GetMethod("okBtn_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            ConnectionDialog add = new ConnectionDialog(EConnectionDialog.Add);
+            foreach (string name in new[] { "", "Shop B" })
+            {
+                add.ConnectionName = name;
+                Application.Idle += CloseMessageBox;
+                ok.Invoke(add, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.None, add.DialogResult);
+            }
+            add.ConnectionName = "Shop C";
+            ok.Invoke(add, new object[] { null, EventArgs.Empty });
+            Assert.Equal(DialogResult.OK, add.DialogResult);
+
+            ConnectionDialog edit = new ConnectionDialog(EConnectionDialog.Edit);
+            edit.ConnectionName = "Shop B";
+            ok.Invoke(edit, new object[] { null, EventArgs.Empty });
+            Assert.Equal(DialogResult.OK, edit.DialogResult);
+        }
+
+        private static void CloseMessageBox(object sender, EventArgs e)
+        {
+            // The refusal is shown in a message box, the only other open form.
+            foreach (Form form in Application.OpenForms)
+            {
+                if (!(form is MainForm))
+                {
+                    Application.Idle -= CloseMessageBox;
+                    form.Close();
+                    return;
+                }
+            }
+        }
+
+        [Fact]
+        public void NotificationFilesAreShownAndDeleted()
+        {
+            string file = Path.Combine(TestFolder.Logs, "5notify.txt");
+            File.WriteAllText(file, "[1111] Authentication failed");
+            for (int i = 0; i < 100 && !_form.notificationsTextBox.Text.Contains("Authentication failed"); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.Contains("[1111] Authentication failed", _form.notificationsTextBox.Text);
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void TheLanguageSwitchesTheTextsAndIsSaved()
+        {
+            ComboBox languages = Field<ComboBox>(_form, "languageComboBox");
+            languages.SelectedIndex = 1;
+            Assert.Equal("Vezérlés", _form.controllsTab.Text);
+            Assert.Equal("Indítás", _form.startStopBtn.Text);
+            Assert.Equal("Shop A (1111): licenc nem érvényes", _form.licencesLst.Items[0].ToString());
+            UIManager.OnSave();
+            Assert.Contains("<Language>hu-HU</Language>", File.ReadAllText(TestFolder.Combine("settings.xml")));
+
+            languages.SelectedIndex = 0;
+            Assert.Equal("Controls", _form.controllsTab.Text);
+        }
+
+        [Fact]
+        public void SendReceiveAllRunsOffTheWindowAndSkipsConnectionsWithoutLicence()
+        {
+            Thread pass = new Thread(UIManager.SendReceiveAll);
+            pass.Start();
+            while (!pass.Join(20))
+            {
+                Application.DoEvents();
+            }
+            Assert.Contains("[WARN] No licence for \"Shop B\" connection, user \"2222\".", TestFolder.EventsLog());
+            Assert.Equal("Stopped", _form.serviceActionLbl.Text);
+            Assert.True(_form.startStopBtn.Enabled);
+        }
+    }
+}
