@@ -115,6 +115,30 @@ namespace EdiTests
         }
 
         [Fact]
+        public void ConsoleRunsOnePassThatSkipsAConnectionWithoutLicenceAndClearsTheBackup()
+        {
+            ConnectionSettings connection = new ConnectionSettings();
+            connection.Name = "Console";
+            connection.Credentials.User = "3333";
+            EdiLogic.Instance.Settings.Connections.Add(connection);
+            EdiLogic.Instance.Settings.Paths.BackupPath = TestFolder.Combine("console", "backup");
+            try
+            {
+                System.Reflection.Assembly.Load("EdiConsole").GetType("EdiConsole.Program")
+                    .GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { new string[0] });
+            }
+            finally
+            {
+                EdiLogic.Instance.Settings.Connections.Remove(connection);
+            }
+            string log = TestFolder.EventsLog();
+            Assert.Contains("[WARN] No licence for \"Console\" connection, user \"3333\".", log);
+            Assert.Contains("Clearing backup \"" + TestFolder.Combine("console", "backup") + "\"... done", log);
+            Assert.Contains("Running EdiConsole... done", log);
+        }
+
+        [Fact]
         public void LicenceListStaysEmptyForAKeyThatCannotBeDecoded()
         {
             File.WriteAllText(TestFolder.Combine("shop.key"), "not a licence\n");
