@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -55,9 +56,49 @@ namespace EdiTests
             _form.Dispose();
         }
 
-        private static T Field<T>(MainForm form, string name)
+        private static T Field<T>(object owner, string name)
         {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Answers the next dialog of type T that the window opens, once it waits for the user.
+        /// </summary>
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            EventHandler handler = null;
+            handler = delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T)
+                    {
+                        Application.Idle -= handler;
+                        answer((T)form);
+                        return;
+                    }
+                }
+            };
+            Application.Idle += handler;
+        }
+
+        /// <summary>
+        /// Whether the window is on the display: under Mono a window can be mapped while its
+        /// Visible says false.
+        /// </summary>
+        private static bool OnScreen(Form form)
+        {
+            Type windowing = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            return (bool)windowing.GetMethod("IsVisible", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { form.Handle });
+        }
+
+        private static void AnswerConnectionDialog(string name)
+        {
+            Answer<ConnectionDialog>(dialog =>
+            {
+                dialog.ConnectionName = name;
+                Field<Button>(dialog, "okBtn").PerformClick();
+            });
         }
 
         [Fact]
@@ -104,13 +145,51 @@ namespace EdiTests
         {
             Assert.Equal(2, _form.licencesLst.Items.Count);
             Assert.Equal("Shop A (1111): licence not valid", _form.licencesLst.Items[0].ToString());
+            Field<ToolStripMenuItem>(_form, "connectionsToolStripMenuItem").PerformClick();
+            Size whole = Field<GroupBox>(_form.connectionsPanel.Controls[0], "nameBox").Size;
             ((ConnectionControl)_form.connectionsPanel.Controls[0]).Selected = true;
+            Field<TextBox>(_form.connectionsPanel.Controls[1], "exportPathTbx").Text = TestFolder.Combine("shopB");
 
             UIManager.RemoveConnection();
 
-            Assert.Equal("Shop B", Assert.Single(EdiLogic.Instance.Settings.Connections).Name);
+            Assert.Equal(TestFolder.Combine("shopB"), Assert.Single(EdiLogic.Instance.Settings.Connections).ExportPath);
             Assert.Single(_form.connectionsPanel.Controls);
+            Assert.Equal(whole, Field<GroupBox>(_form.connectionsPanel.Controls[0], "nameBox").Size);
             Assert.Equal("Shop B (2222): licence not valid", Assert.Single(_form.licencesLst.Items).ToString());
+        }
+
+        [Fact]
+        public void AddedConnectionIsShownWholeAndRenamingKeepsWhatWasTyped()
+        {
+            Field<ToolStripMenuItem>(_form, "connectionsToolStripMenuItem").PerformClick();
+            Size whole = Field<GroupBox>(_form.connectionsPanel.Controls[0], "nameBox").Size;
+            AnswerConnectionDialog("Shop C");
+            UIManager.AddConnection();
+            Assert.Equal("Shop C", EdiLogic.Instance.Settings.Connections[2].Name);
+            ConnectionControl added = (ConnectionControl)_form.connectionsPanel.Controls[2];
+            Assert.Equal(whole, Field<GroupBox>(added, "nameBox").Size);
+
+            Field<TextBox>(added, "addressTbx").Text = "http://localhost:1/c";
+            added.Selected = true;
+            AnswerConnectionDialog("Shop D");
+            UIManager.EditConnection();
+            Assert.Equal("Shop D", EdiLogic.Instance.Settings.Connections[2].Name);
+            Assert.Equal("http://localhost:1/c", EdiLogic.Instance.Settings.Connections[2].Address);
+        }
+
+        [Fact]
+        public void HideTakesTheWindowOffAndTheTrayIconBringsItBackWhole()
+        {
+            Assert.NotNull(_form.notifyIcn.Icon);
+            Size notifications = _form.notificationsTextBox.Size;
+            Field<Button>(_form, "hideBtn").PerformClick();
+            Application.DoEvents();
+            Assert.False(OnScreen(_form));
+
+            _form.showHideToolStripMenuItem.PerformClick();
+            Application.DoEvents();
+            Assert.True(OnScreen(_form));
+            Assert.Equal(notifications, _form.notificationsTextBox.Size);
         }
 
         [Fact]

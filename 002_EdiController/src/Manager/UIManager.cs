@@ -1049,8 +1049,8 @@ namespace EdiController.Manager
         /// </summary>
         public static void HideMainForm()
         {
-            _mainForm.Hide();
             _mainForm.ShowInTaskbar = false ;
+            _mainForm.Hide();
             _mainForm.showHideToolStripMenuItem.Text = Resources.show;
         }
 
@@ -1285,8 +1285,8 @@ namespace EdiController.Manager
         }
 
         /// <summary>
-        /// Selected connections are removed from the settings by name, and then the panel is
-        /// rebuilt from the settings.
+        /// Selected connections are removed from the settings by name. The edits in the other
+        /// controls are saved, and then the panel is rebuilt from the settings.
         /// </summary>
         public static void RemoveConnection()
         {
@@ -1300,6 +1300,7 @@ namespace EdiController.Manager
                     EdiLogger.Info(string.Format("Connection \"{0}\" is removed.", connection.ConnectionName)); 
                 }
             }
+            SaveConnectionValues();
             _mainForm.connectionsPanel.Controls.Clear();
             InsertConnections();
             EdiLogger.Info("Removing connection... done");
@@ -1308,7 +1309,8 @@ namespace EdiController.Manager
 
         /// <summary>
         /// Only the first selected connection is edited. The name and colour are written to the
-        /// control, which carries them into the settings on the next save.
+        /// control, which carries them into the settings on the next save. The edits in the
+        /// controls are saved first, because those setters reload the control from the settings.
         /// </summary>
         public static void EditConnection()
         {
@@ -1329,6 +1331,7 @@ namespace EdiController.Manager
                 pop.TextColor = conn.TextColor;
                 if (pop.ShowDialog() == DialogResult.OK)
                 {
+                    SaveConnectionValues();
                     if (conn.ConnectionName != pop.ConnectionName)
                     {
                         EdiLogger.Info(string.Format("Connection \"{0}\" is changed to \"{1}\".", conn.ConnectionName, pop.ConnectionName));

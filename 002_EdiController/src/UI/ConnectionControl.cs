@@ -415,6 +415,7 @@ namespace EdiController.UI
       tableLayoutPanel1.ResumeLayout(false);
       tableLayoutPanel1.PerformLayout();
       ResumeLayout(false);
+      PerformLayout();
     }
   }
 }
