@@ -101,6 +101,32 @@ namespace EdiTests
             });
         }
 
+        /// <summary>
+        /// Sets the path and mask of the first row of a document type dialog, once its rows are
+        /// there, and saves.
+        /// </summary>
+        private static void SaveFirstRow(Form dialog, string path, string mask)
+        {
+            DataGridView grid = Field<DataGridView>(dialog, "documentTypesGrid");
+            for (int i = 0; i < 100 && grid.Rows.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            grid[1, 0].Value = path;
+            grid[2, 0].Value = mask;
+            Field<Button>(dialog, "saveBtn").PerformClick();
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 250 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
         [Fact]
         public void EveryTabShowsTheSettingsAndSavesTheEditedValues()
         {
@@ -193,6 +219,85 @@ namespace EdiTests
         }
 
         [Fact]
+        public void DocumentTypeDialogsSaveThePathAndMaskOfTheServiceRelations()
+        {
+            ConnectionSettings shop = EdiLogic.Instance.Settings.Connections[0];
+            shop.Address = PassHelper.Url;
+            shop.Credentials.User = PassHelper.UserA;
+            shop.Credentials.Password = "pa";
+            Field<ToolStripMenuItem>(_form, "connectionsToolStripMenuItem").PerformClick();
+            Control panel = _form.connectionsPanel.Controls[0];
+
+            Answer<DocumentTypesDialog>(dialog => SaveFirstRow(dialog, "out", "^O"));
+            Field<Button>(panel, "advanceExportButton").PerformClick();
+            Answer<DocumentTypesInDialog>(dialog => SaveFirstRow(dialog, "in", "^I"));
+            Field<Button>(panel, "advanceImportButton").PerformClick();
+
+            OutDocumentTypeSettings orders = Assert.Single(shop.DocumentTypes);
+            Assert.Equal(new[] { "ORDERS", "out", "^O" }, new[] { orders.DocumentType, orders.Path, orders.Mask });
+            InDocumentTypeSettings invoices = Assert.Single(shop.DocumentInTypes);
+            Assert.Equal(new[] { "INVOIC", "in", "^I" }, new[] { invoices.DocumentType, invoices.Path, invoices.Mask });
+        }
+
+        [Fact]
+        public void AddedLicenceKeysAreCopiedBesideTheProgramAndListed()
+        {
+            string key = TestFolder.Combine("keys", "shop.key");
+            Directory.CreateDirectory(Path.GetDirectoryName(key));
+            File.WriteAllText(key, "key");
+            _form.licencesLst.Items.Clear();
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Answer<ActivationDialog>(dialog =>
+                    {
+                        dialog.FileName = key;
+                        Field<Button>(dialog, "activationBtn").PerformClick();
+                    });
+                    Field<ToolStripMenuItem>(_form, "addLicenceToolStripMenuItem").PerformClick();
+                }
+                Assert.Equal("key", File.ReadAllText(TestFolder.Combine("shop.key")));
+                Assert.Equal("key", File.ReadAllText(TestFolder.Combine("shop_1.key")));
+                Assert.Equal("Shop A (1111): licence not valid", _form.licencesLst.Items[0].ToString());
+            }
+            finally
+            {
+                File.Delete(TestFolder.Combine("shop.key"));
+                File.Delete(TestFolder.Combine("shop_1.key"));
+            }
+        }
+
+        [Fact]
+        public void TheParserButtonsStartTheConfiguredPrograms()
+        {
+            foreach (string name in new[] { "parser.sh", "parsersettings.sh" })
+            {
+                File.WriteAllText(TestFolder.Combine(name), "#!/bin/sh\ntouch \"$0.ran\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + TestFolder.Combine(name)).WaitForExit();
+            }
+            EdiLogic.Instance.Settings.Parser.Path = TestFolder.Combine("parser.sh");
+            EdiLogic.Instance.Settings.Parser.Settings = TestFolder.Combine("parsersettings.sh");
+
+            Field<Button>(_form, "configButton").PerformClick();
+            Field<ToolStripMenuItem>(_form, "otherToolStripMenuItem").PerformClick();
+            Field<Button>(_form, "parserRunBtn").PerformClick();
+
+            WaitFor(() => File.Exists(TestFolder.Combine("parser.sh.ran")) && File.Exists(TestFolder.Combine("parsersettings.sh.ran")));
+            Assert.True(File.Exists(TestFolder.Combine("parser.sh.ran")));
+            Assert.True(File.Exists(TestFolder.Combine("parsersettings.sh.ran")));
+        }
+
+        [Fact]
+        public void StartingTheServiceWithoutAServiceManagerLogsTheErrorAndStaysStopped()
+        {
+            _form.startStopBtn.PerformClick();
+            Assert.Contains("[ERROR] Can't start EdiService:", TestFolder.EventsLog());
+            Assert.Equal("Start", _form.startStopBtn.Text);
+            Assert.True(Field<Button>(_form, "saveConnectionsBtn").Enabled);
+        }
+
+        [Fact]
         public void ConnectionDialogRefusesAnEmptyOrUsedName()
         {
             MethodInfo ok = typeof(ConnectionDialog).GetMethod("okBtn_Click", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -251,7 +356,12 @@ namespace EdiTests
             Assert.Equal("Indítás", _form.startStopBtn.Text);
             Assert.Equal("Shop A (1111): licenc nem érvényes", _form.licencesLst.Items[0].ToString());
             UIManager.OnSave();
-            Assert.Contains("<Language>hu-HU</Language>", File.ReadAllText(TestFolder.Combine("settings.xml")));
+            string saved = File.ReadAllText(TestFolder.Combine("settings.xml"));
+            Assert.Contains("<Language>hu-HU</Language>", saved);
+            File.WriteAllText(TestFolder.Combine("unknown.xml"), saved.Replace("hu-HU", "xx-XX"));
+            EdiSettings unknown = new EdiSettings();
+            unknown.Deserialize(TestFolder.Combine("unknown.xml"));
+            Assert.Same(Languages.GetEnglish(), unknown.Language);
 
             languages.SelectedIndex = 0;
             Assert.Equal("Controls", _form.controllsTab.Text);
@@ -260,15 +370,12 @@ namespace EdiTests
         [Fact]
         public void SendReceiveAllRunsOffTheWindowAndSkipsConnectionsWithoutLicence()
         {
-            Thread pass = new Thread(UIManager.SendReceiveAll);
-            pass.Start();
-            while (!pass.Join(20))
-            {
-                Application.DoEvents();
-            }
-            Assert.Contains("[WARN] No licence for \"Shop B\" connection, user \"2222\".", TestFolder.EventsLog());
+            string skipped = "[WARN] No licence for \"Shop B\" connection, user \"2222\".";
+            _form.sendReceiveAllBtn.PerformClick();
+            WaitFor(() => TestFolder.EventsLog().Contains(skipped) && _form.sendReceiveAllBtn.Enabled);
+            Assert.Contains(skipped, TestFolder.EventsLog());
             Assert.Equal("Stopped", _form.serviceActionLbl.Text);
-            Assert.True(_form.startStopBtn.Enabled);
+            Assert.True(Field<Button>(_form, "saveConnectionsBtn").Enabled);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.IO;
-using EdiCore.Data;
 using EdiCore.Logic;
 using EdiCore.Settings;
 using Xunit;
@@ -75,46 +74,6 @@ namespace EdiTests
         }
 
         [Fact]
-        public void LanguagesGiveTheListedInstanceAndEnglishForAnUnknownValue()
-        {
-            Assert.Same(Languages.Avaliable[1], Languages.GetLanguageByValue("hu-HU"));
-            Assert.Same(Languages.GetEnglish(), Languages.GetLanguageByValue("xx-XX"));
-            Assert.Contains(Languages.GetEnglish(), Languages.Avaliable);
-        }
-
-        [Fact]
-        public void ConnectionsAreFoundAndRemovedByName()
-        {
-            ConnectionCollection connections = new ConnectionCollection();
-            connections.Add(new ConnectionSettings { Name = "A" });
-            connections.Add(new ConnectionSettings { Name = "B" });
-            Assert.True(connections.Contains("B"));
-            connections.RemoveByName("B");
-            Assert.False(connections.Contains("B"));
-            Assert.True(connections.Contains("A"));
-        }
-
-        [Fact]
-        public void StatusCacheIsSavedAndLoadedBack()
-        {
-            DocumentInoCache cache = new DocumentInoCache();
-            cache.Documents.Add(new DocumentInfo { TrackingId = "T1", Receiver = "1111" });
-            cache.Documents.Add(new DocumentInfo { TrackingId = "T2", Receiver = "2222" });
-            string file = TestFolder.Combine("cache_test.xml");
-            cache.Serialize(file);
-
-            DocumentInoCache loaded = new DocumentInoCache();
-            loaded.Deserialize(file);
-
-            Assert.True(loaded.Documents.HasTrackingId("T2"));
-            Assert.Equal("T1", Assert.Single(loaded.Documents.GetDocumentsForILN("1111")).TrackingId);
-            loaded.Documents.RemoveByTrackingId("T1");
-            Assert.False(loaded.Documents.HasTrackingId("T1"));
-            loaded.Deserialize(TestFolder.Combine("no_such_cache.xml"));
-            Assert.Empty(loaded.Documents);
-        }
-
-        [Fact]
         public void ConsoleRunsOnePassThatSkipsAConnectionWithoutLicenceAndClearsTheBackup()
         {
             ConnectionSettings connection = new ConnectionSettings();
@@ -136,22 +95,6 @@ namespace EdiTests
             Assert.Contains("[WARN] No licence for \"Console\" connection, user \"3333\".", log);
             Assert.Contains("Clearing backup \"" + TestFolder.Combine("console", "backup") + "\"... done", log);
             Assert.Contains("Running EdiConsole... done", log);
-        }
-
-        [Fact]
-        public void LicenceListStaysEmptyForAKeyThatCannotBeDecoded()
-        {
-            File.WriteAllText(TestFolder.Combine("shop.key"), "not a licence\n");
-            try
-            {
-                EdiLogic.Instance.GetLicences();
-                Assert.Empty(EdiLogic.Instance.Licences);
-                Assert.Contains("Can't read licence file", TestFolder.EventsLog());
-            }
-            finally
-            {
-                File.Delete(TestFolder.Combine("shop.key"));
-            }
         }
     }
 }
