@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -347,6 +348,16 @@ namespace EdiTests
             Assert.False(File.Exists(file));
         }
 
+        /// <summary>
+        /// The titles of the dialogs that the window opens, in the language they open in now.
+        /// </summary>
+        private static string[] DialogTitles()
+        {
+            Form[] dialogs = { new ActivationDialog(), new ConnectionDialog(EConnectionDialog.Add), new DocumentTypesDialog(new OutDocumentTypeCollection()),
+                new DocumentTypesInDialog(new InDocumentTypeCollection(), new List<string>()), new AboutDialog() };
+            return Array.ConvertAll(dialogs, dialog => dialog.Text);
+        }
+
         [Fact]
         public void TheLanguageSwitchesTheTextsAndIsSaved()
         {
@@ -355,6 +366,11 @@ namespace EdiTests
             Assert.Equal("Vezérlés", _form.controllsTab.Text);
             Assert.Equal("Indítás", _form.startStopBtn.Text);
             Assert.Equal("Shop A (1111): licenc nem érvényes", _form.licencesLst.Items[0].ToString());
+            Assert.Equal(new[] { "Aktiválás", "Kapcsolat hozzáadása", "Kimenő dokumentumtípusok", "Bejövő dokumentumtípusok", "Névjegy" }, DialogTitles());
+            Assert.Equal("Név:", Field<Label>(new ConnectionDialog(EConnectionDialog.Edit), "nameLbl").Text);
+            Version version = typeof(AboutDialog).Assembly.GetName().Version;
+            Assert.NotEqual(new Version(0, 0, 0, 0), version);
+            Assert.Equal("Verzió: " + version, Field<Label>(new AboutDialog(), "versionLbl").Text);
             UIManager.OnSave();
             string saved = File.ReadAllText(TestFolder.Combine("settings.xml"));
             Assert.Contains("<Language>hu-HU</Language>", saved);
@@ -365,6 +381,7 @@ namespace EdiTests
 
             languages.SelectedIndex = 0;
             Assert.Equal("Controls", _form.controllsTab.Text);
+            Assert.Equal(new[] { "Activation", "Add connection", "Outgoing document types", "Incoming document types", "About" }, DialogTitles());
         }
 
         [Fact]

@@ -41,5 +41,9 @@ namespace EdiController.Properties
         internal static string hide { get { return ResourceManager.GetString("hide", resourceCulture); } }
         internal static string show { get { return ResourceManager.GetString("show", resourceCulture); } }
         internal static string numOfnum { get { return ResourceManager.GetString("numOfnum", resourceCulture); } }
+        internal static string addConnectionTitle { get { return ResourceManager.GetString("addConnectionTitle", resourceCulture); } }
+        internal static string editConnectionTitle { get { return ResourceManager.GetString("editConnectionTitle", resourceCulture); } }
+        internal static string connectionNameEmpty { get { return ResourceManager.GetString("connectionNameEmpty", resourceCulture); } }
+        internal static string connectionNameUsed { get { return ResourceManager.GetString("connectionNameUsed", resourceCulture); } }
     }
 }

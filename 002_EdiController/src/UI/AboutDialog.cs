@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,11 +18,12 @@ namespace EdiController.UI
         public AboutDialog()
         {
             InitializeComponent();
-            versionLbl.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version;
+            versionLbl.Text = string.Format(versionLbl.Text, Assembly.GetExecutingAssembly().GetName().Version);
         }
 
         private void InitializeComponent()
         {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(AboutDialog));
             this.productLbl = new Label();
             this.versionLbl = new Label();
             this.okBtn = new Button();
@@ -33,13 +35,14 @@ namespace EdiController.UI
             this.productLbl.Location = new Point(12, 12);
             this.productLbl.Size = new Size(260, 20);
             this.productLbl.Name = "productLbl";
-            this.productLbl.Text = "EdiController";
+            resources.ApplyResources(this.productLbl, "productLbl");
             // 
             // versionLbl
             // 
             this.versionLbl.Location = new Point(12, 38);
             this.versionLbl.Size = new Size(260, 20);
             this.versionLbl.Name = "versionLbl";
+            resources.ApplyResources(this.versionLbl, "versionLbl");
             // 
             // okBtn
             // 
@@ -47,7 +50,7 @@ namespace EdiController.UI
             this.okBtn.Location = new Point(197, 70);
             this.okBtn.Size = new Size(75, 25);
             this.okBtn.Name = "okBtn";
-            this.okBtn.Text = "OK";
+            resources.ApplyResources(this.okBtn, "okBtn");
             this.okBtn.UseVisualStyleBackColor = true;
             // 
             // AboutDialog
@@ -61,7 +64,7 @@ namespace EdiController.UI
             this.Name = "AboutDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "About";
+            resources.ApplyResources(this, "$this");
             this.ResumeLayout(false);
         }
     }

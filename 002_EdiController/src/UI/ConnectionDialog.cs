@@ -1,7 +1,9 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EdiController.Manager;
+using EdiController.Properties;
 
 namespace EdiController.UI
 {
@@ -29,7 +31,7 @@ namespace EdiController.UI
         {
             InitializeComponent();
             _mode = mode;
-            Text = mode == EConnectionDialog.Add ? "Add connection" : "Edit connection";
+            Text = mode == EConnectionDialog.Add ? Resources.addConnectionTitle : Resources.editConnectionTitle;
         }
 
         /// <summary>
@@ -68,11 +70,11 @@ namespace EdiController.UI
             string message = null;
             if (ConnectionName.Length == 0)
             {
-                message = "The name of the connection is empty.";
+                message = Resources.connectionNameEmpty;
             }
             else if ((_mode == EConnectionDialog.Add || ConnectionName != _originalName) && UIManager.HasConnection(ConnectionName))
             {
-                message = string.Format("A connection named \"{0}\" already exists.", ConnectionName);
+                message = string.Format(Resources.connectionNameUsed, ConnectionName);
             }
 
             if (message != null)
@@ -85,6 +87,7 @@ namespace EdiController.UI
 
         private void InitializeComponent()
         {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(ConnectionDialog));
             this.nameLbl = new Label();
             this.nameTxbx = new TextBox();
             this.colorLbl = new Label();
@@ -99,7 +102,7 @@ namespace EdiController.UI
             this.nameLbl.Location = new Point(12, 15);
             this.nameLbl.Size = new Size(80, 20);
             this.nameLbl.Name = "nameLbl";
-            this.nameLbl.Text = "Name:";
+            resources.ApplyResources(this.nameLbl, "nameLbl");
             // 
             // nameTxbx
             // 
@@ -112,14 +115,14 @@ namespace EdiController.UI
             this.colorLbl.Location = new Point(12, 47);
             this.colorLbl.Size = new Size(80, 20);
             this.colorLbl.Name = "colorLbl";
-            this.colorLbl.Text = "Text colour:";
+            resources.ApplyResources(this.colorLbl, "colorLbl");
             // 
             // colorBtn
             // 
             this.colorBtn.Location = new Point(98, 42);
             this.colorBtn.Size = new Size(200, 25);
             this.colorBtn.Name = "colorBtn";
-            this.colorBtn.Text = "Choose colour...";
+            resources.ApplyResources(this.colorBtn, "colorBtn");
             this.colorBtn.ForeColor = Color.Black;
             this.colorBtn.UseVisualStyleBackColor = true;
             this.colorBtn.Click += new EventHandler(this.colorBtn_Click);
@@ -129,7 +132,7 @@ namespace EdiController.UI
             this.okBtn.Location = new Point(142, 82);
             this.okBtn.Size = new Size(75, 25);
             this.okBtn.Name = "okBtn";
-            this.okBtn.Text = "OK";
+            resources.ApplyResources(this.okBtn, "okBtn");
             this.okBtn.UseVisualStyleBackColor = true;
             this.okBtn.Click += new EventHandler(this.okBtn_Click);
             // 
@@ -139,7 +142,7 @@ namespace EdiController.UI
             this.cancelBtn.Location = new Point(223, 82);
             this.cancelBtn.Size = new Size(75, 25);
             this.cancelBtn.Name = "cancelBtn";
-            this.cancelBtn.Text = "Cancel";
+            resources.ApplyResources(this.cancelBtn, "cancelBtn");
             this.cancelBtn.UseVisualStyleBackColor = true;
             // 
             // ConnectionDialog

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EdiCore.Settings;
@@ -121,6 +122,7 @@ namespace EdiController.UI
 
         private void InitializeComponent()
         {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(DocumentTypesDialog));
             this.cancelBtn = new Button();
             this.saveBtn = new Button();
             this.addButton = new Button();
@@ -151,17 +153,17 @@ namespace EdiController.UI
             // columns
             // 
             this.documentType.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.documentType.HeaderText = "Document type";
+            resources.ApplyResources(this.documentType, "documentType");
             this.documentType.Name = "documentType";
             this.path.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.path.HeaderText = "Path";
+            resources.ApplyResources(this.path, "path");
             this.path.Name = "path";
             this.mask.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.mask.HeaderText = "Mask";
+            resources.ApplyResources(this.mask, "mask");
             this.mask.Name = "mask";
             this.browse.HeaderText = "";
             this.browse.Name = "browse";
-            this.browse.Text = "Browse";
+            resources.ApplyResources(this.browse, "browse");
             this.browse.UseColumnTextForButtonValue = true;
             // 
             // maskRegularExpressionsExamplesLabel
@@ -170,7 +172,7 @@ namespace EdiController.UI
             this.maskRegularExpressionsExamplesLabel.Location = new Point(12, 218);
             this.maskRegularExpressionsExamplesLabel.Size = new Size(560, 20);
             this.maskRegularExpressionsExamplesLabel.Name = "maskRegularExpressionsExamplesLabel";
-            this.maskRegularExpressionsExamplesLabel.Text = "Mask is a regular expression, e.g. .*\\.xml$ or ^ORDERS.*";
+            resources.ApplyResources(this.maskRegularExpressionsExamplesLabel, "maskRegularExpressionsExamplesLabel");
             // 
             // buttons
             // 
@@ -178,27 +180,27 @@ namespace EdiController.UI
             this.addButton.Location = new Point(12, 244);
             this.addButton.Size = new Size(75, 25);
             this.addButton.Name = "addButton";
-            this.addButton.Text = "Add";
+            resources.ApplyResources(this.addButton, "addButton");
             this.addButton.Click += new EventHandler(this.addButton_Click);
             this.removeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.removeButton.Location = new Point(93, 244);
             this.removeButton.Size = new Size(75, 25);
             this.removeButton.Name = "removeButton";
-            this.removeButton.Text = "Remove";
+            resources.ApplyResources(this.removeButton, "removeButton");
             this.removeButton.Click += new EventHandler(this.removeButton_Click);
             this.saveBtn.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.saveBtn.DialogResult = DialogResult.OK;
             this.saveBtn.Location = new Point(416, 244);
             this.saveBtn.Size = new Size(75, 25);
             this.saveBtn.Name = "saveBtn";
-            this.saveBtn.Text = "Save";
+            resources.ApplyResources(this.saveBtn, "saveBtn");
             this.saveBtn.Click += new EventHandler(this.saveBtn_Click);
             this.cancelBtn.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.cancelBtn.DialogResult = DialogResult.Cancel;
             this.cancelBtn.Location = new Point(497, 244);
             this.cancelBtn.Size = new Size(75, 25);
             this.cancelBtn.Name = "cancelBtn";
-            this.cancelBtn.Text = "Cancel";
+            resources.ApplyResources(this.cancelBtn, "cancelBtn");
             // 
             // DocumentTypesDialog
             // 
@@ -209,7 +211,7 @@ namespace EdiController.UI
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Outgoing document types";
+            resources.ApplyResources(this, "$this");
             ((System.ComponentModel.ISupportInitialize)(this.documentTypesGrid)).EndInit();
             this.ResumeLayout(false);
         }

@@ -108,7 +108,6 @@ namespace EdiController.UI {
             resources.ApplyResources(this.browse, "browse");
             this.browse.Name = "browse";
             this.browse.ReadOnly = true;
-            this.browse.Text = "Browse";
             this.browse.UseColumnTextForButtonValue = true;
             // 
             // gridContextMenuStrip
