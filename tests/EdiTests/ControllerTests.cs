@@ -339,11 +339,7 @@ namespace EdiTests
         {
             string file = Path.Combine(TestFolder.Logs, "5notify.txt");
             File.WriteAllText(file, "[1111] Authentication failed");
-            for (int i = 0; i < 100 && !_form.notificationsTextBox.Text.Contains("Authentication failed"); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
+            WaitFor(() => _form.notificationsTextBox.Text.Contains("Authentication failed"));
             Assert.Contains("[1111] Authentication failed", _form.notificationsTextBox.Text);
             Assert.False(File.Exists(file));
         }
