@@ -109,11 +109,7 @@ namespace EdiTests
         private static void SaveFirstRow(Form dialog, string path, string mask)
         {
             DataGridView grid = Field<DataGridView>(dialog, "documentTypesGrid");
-            for (int i = 0; i < 100 && grid.Rows.Count == 0; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            WaitFor(() => grid.Rows.Count > 0);
             grid[1, 0].Value = path;
             grid[2, 0].Value = mask;
             Field<Button>(dialog, "saveBtn").PerformClick();
@@ -179,7 +175,9 @@ namespace EdiTests
 
             UIManager.RemoveConnection();
 
-            Assert.Equal(TestFolder.Combine("shopB"), Assert.Single(EdiLogic.Instance.Settings.Connections).ExportPath);
+            ConnectionSettings left = Assert.Single(EdiLogic.Instance.Settings.Connections);
+            Assert.Equal("Shop B", left.Name);
+            Assert.Equal(TestFolder.Combine("shopB"), left.ExportPath);
             Assert.Single(_form.connectionsPanel.Controls);
             Assert.Equal(whole, Field<GroupBox>(_form.connectionsPanel.Controls[0], "nameBox").Size);
             Assert.Equal("Shop B (2222): licence not valid", Assert.Single(_form.licencesLst.Items).ToString());
