@@ -79,6 +79,7 @@ namespace EdiTests
             ConnectionSettings connection = new ConnectionSettings();
             connection.Name = "Console";
             connection.Credentials.User = "3333";
+            connection.IgnoreCertificate = true;
             EdiLogic.Instance.Settings.Connections.Add(connection);
             EdiLogic.Instance.Settings.Paths.BackupPath = TestFolder.Combine("console", "backup");
             try
@@ -95,6 +96,26 @@ namespace EdiTests
             Assert.Contains("[WARN] No licence for \"Console\" connection, user \"3333\".", log);
             Assert.Contains("Clearing backup \"" + TestFolder.Combine("console", "backup") + "\"... done", log);
             Assert.Contains("Running EdiConsole... done", log);
+            // A skipped connection leaves no certificate check switched off.
+            Assert.Null(System.Net.ServicePointManager.ServerCertificateValidationCallback);
+        }
+
+        [Fact]
+        public void ABrokenSettingsFileIsOverwrittenOnSaveAndAFailedSaveIsAnError()
+        {
+            string file = TestFolder.Combine("broken.xml");
+            File.WriteAllText(file, "<Settings><Timeout>");
+            EdiSettings settings = new EdiSettings();
+            settings.Deserialize(file);
+            Assert.Equal(100, settings.Timeout);
+            settings.ControllerName = "Fixed";
+            settings.Serialize(file);
+            EdiSettings loaded = new EdiSettings();
+            loaded.Deserialize(file);
+            Assert.Equal("Fixed", loaded.ControllerName);
+
+            settings.Serialize(TestFolder.Bin);
+            Assert.Contains("[ERROR] Can't serialize EdiSettings", TestFolder.EventsLog());
         }
     }
 }

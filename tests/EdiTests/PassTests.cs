@@ -136,6 +136,27 @@ namespace EdiTests
         }
 
         [Fact]
+        public void AnAutomaticallyDetectedProxyIsTheSystemProxy()
+        {
+            ConnectionSettings a = PassHelper.Connection(PassHelper.UserA, "proxyA");
+            a.Address = "http://edi.example/wsedi/services/platform";
+            ProxySettings proxy = EdiLogic.Instance.Settings.Proxy;
+            proxy.UseProxy = proxy.AutomaticallyDetect = true;
+            System.Environment.SetEnvironmentVariable("http_proxy", "http://proxy.example:3128");
+            try
+            {
+                object service = typeof(EdiLogic).GetMethod("getService", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(EdiLogic.Instance, new object[] { a });
+                Assert.Equal(new System.Uri("http://proxy.example:3128"), ((EDIService)service).Proxy.GetProxy(new System.Uri(a.Address)));
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("http_proxy", null);
+                proxy.UseProxy = proxy.AutomaticallyDetect = false;
+            }
+        }
+
+        [Fact]
         public void StartingTheUpdateServiceFailsWithoutAServiceManagerAndIsLogged()
         {
             EdiLogic.Instance.StartUpdateService();

@@ -910,7 +910,7 @@ namespace EdiCore.Logic
             {
                 if (_ediSettings.Proxy.AutomaticallyDetect)
                 {
-                    service.Proxy = new WebProxy();
+                    service.Proxy = WebRequest.GetSystemWebProxy();
                 }
                 else
                 {
@@ -1102,9 +1102,12 @@ namespace EdiCore.Logic
                 {
                     EdiLogger.Error(string.Format("Can't setup connection settings: {0}", ex.Message), connection);
                 }
-                if (connection.IgnoreCertificate)
+                finally
                 {
-                    ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(CertificateValidationCallback);
+                    if (connection.IgnoreCertificate)
+                    {
+                        ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(CertificateValidationCallback);
+                    }
                 }
             }
             if (!string.IsNullOrEmpty(_ediSettings.Parser.Path))

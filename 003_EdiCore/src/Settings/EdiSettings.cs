@@ -98,8 +98,7 @@ namespace EdiCore.Settings
         }
 
         /// <summary>
-        /// Any failure, including an unwritable path, is logged at debug level and swallowed, so
-        /// callers get no sign that nothing was saved.
+        /// Any failure, including an unwritable path, is logged as an error and swallowed.
         /// </summary>
         public void Serialize(string filePath)
         {
@@ -113,13 +112,19 @@ namespace EdiCore.Settings
                 stream      = new StreamWriter(filePath, false);
                 serializer  = new XmlSerializer(typeof(EdiSettings));
 
-                serializer.Serialize(stream, this);
-                stream.Close();
+                try
+                {
+                    serializer.Serialize(stream, this);
+                }
+                finally
+                {
+                    stream.Close();
+                }
                 EdiLogger.Info("Serializing settings... done");
             }
             catch(Exception e)
             {
-                EdiLogger.Debug("Can't serialize EdiSettings: " + e.Message);
+                EdiLogger.Error("Can't serialize EdiSettings: " + e.Message);
             }
         }
 
@@ -137,8 +142,14 @@ namespace EdiCore.Settings
 
                 stream                  = new StreamReader(filePath);
                 serializer              = new XmlSerializer(typeof(EdiSettings));
-                deserializedCollection  = (EdiSettings)serializer.Deserialize(stream);
-                stream.Close();
+                try
+                {
+                    deserializedCollection  = (EdiSettings)serializer.Deserialize(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
 
                 // Each missing section is replaced by a fresh default object, so after a load no
                 // section is null.

@@ -7,7 +7,7 @@ namespace EdiCore.Settings
     {
         public bool SendError = false;
         public string Host = "";
-        public int Port = 24;
+        public int Port = 25;
         public string From = "";
         public string ErrorEmail = "";        
         public CredentialsSettings Credentials = new CredentialsSettings();

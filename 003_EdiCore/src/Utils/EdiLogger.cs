@@ -149,9 +149,10 @@ namespace EdiCore.Utils
             try {                 
                 FileInfo f = new FileInfo(notifyPath);
                 FileStream fs = f.Open(FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
-                StreamWriter sr = new StreamWriter(fs);
-                sr.WriteLine(string.Format("{0} {1}", DateTime.Now.ToString(_timeStamp), message));
-                sr.Close();
+                using (StreamWriter sr = new StreamWriter(fs))
+                {
+                    sr.WriteLine(string.Format("{0} {1}", DateTime.Now.ToString(_timeStamp), message));
+                }
             }
             catch (Exception ex) 
             {
@@ -172,11 +173,12 @@ namespace EdiCore.Utils
             {
                 FileInfo f = new FileInfo(filePath);
                 FileStream fs = f.Open(FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
-                StreamWriter sr = new StreamWriter(fs);
-                sr.WriteLine(string.Format("{0} {1}", DateTime.Now.ToString(_timeStamp), message));
                 // Closing the writer also closes the underlying FileStream and flushes the line
                 // before the size check runs.
-                sr.Close();
+                using (StreamWriter sr = new StreamWriter(fs))
+                {
+                    sr.WriteLine(string.Format("{0} {1}", DateTime.Now.ToString(_timeStamp), message));
+                }
             }
             catch (Exception ex)
             {

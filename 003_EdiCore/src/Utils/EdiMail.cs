@@ -42,8 +42,8 @@ namespace EdiCore.Utils
       try
       {
         SmtpClient client = new SmtpClient(smtp.Host, smtp.Port);
-        // SmtpClient.Timeout is in milliseconds.
-        client.Timeout = 300;
+        // SmtpClient.Timeout is in milliseconds: 300 seconds.
+        client.Timeout = 300000;
         NetworkCredential credentials = null;
         // With no user, an empty NetworkCredential is assigned instead of null.
         if (string.IsNullOrEmpty(smtp.Credentials.User))
@@ -86,7 +86,7 @@ namespace EdiCore.Utils
       try
       {
         SmtpClient client = new SmtpClient(smtp.Host, smtp.Port);
-        client.Timeout = 300;
+        client.Timeout = 300000;
         NetworkCredential credentials = null;
         if (string.IsNullOrEmpty(smtp.Credentials.User))
         {
@@ -125,7 +125,7 @@ namespace EdiCore.Utils
       try
       {
         SmtpClient client = new SmtpClient(smtp.Host, smtp.Port);
-        client.Timeout = 300;
+        client.Timeout = 300000;
         NetworkCredential credentials = null;
         if (string.IsNullOrEmpty(smtp.Credentials.User))
         {
@@ -137,26 +137,28 @@ namespace EdiCore.Utils
         }
         client.Credentials = credentials;
         string[] errorMail = smtp.ErrorEmail.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
-        MailMessage mail = new MailMessage();
-        mail.Body = message;
-        mail.From = new MailAddress(smtp.From);
-        mail.Subject = "EdiConnector error";
-        foreach (string dest in errorMail)
+        using (MailMessage mail = new MailMessage())
         {
-          mail.To.Add(dest);
-        }
-        // A null array sends without attachments. Paths that don't exist are skipped silently.
-        if (attachments != null)
-        {
-          foreach (string attachment in attachments)
+          mail.Body = message;
+          mail.From = new MailAddress(smtp.From);
+          mail.Subject = "EdiConnector error";
+          foreach (string dest in errorMail)
           {
-            if (System.IO.File.Exists(attachment))
+            mail.To.Add(dest);
+          }
+          // A null array sends without attachments. Paths that don't exist are skipped silently.
+          if (attachments != null)
+          {
+            foreach (string attachment in attachments)
             {
-              mail.Attachments.Add(new Attachment(attachment));
+              if (System.IO.File.Exists(attachment))
+              {
+                mail.Attachments.Add(new Attachment(attachment));
+              }
             }
           }
+          client.Send(mail);
         }
-        client.Send(mail);
         EdiLogger.Info("Sending email... done");
       }
       catch (Exception e)

@@ -49,7 +49,7 @@ namespace EdiCore.WebService {
         private bool useDefaultCredentialsSetExplicitly;
 
         public EDIService() {
-            this.Url = "http://test.ediweb.eu/wsedi/services/EDIServiceSoap";
+            this.Url = "https://test.ediweb.eu/wsedi/services/EDIServiceSoap";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
