@@ -115,6 +115,16 @@ namespace EdiTests
             Field<Button>(dialog, "saveBtn").PerformClick();
         }
 
+        /// <summary>
+        /// Adds a row to a document type dialog, once its rows are there, and cancels.
+        /// </summary>
+        private static void AddRowAndCancel(Form dialog)
+        {
+            WaitFor(() => Field<DataGridView>(dialog, "documentTypesGrid").Rows.Count > 0);
+            Field<Button>(dialog, "addButton").PerformClick();
+            Field<Button>(dialog, "cancelBtn").PerformClick();
+        }
+
         private static void WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 250 && !condition(); i++)
@@ -227,14 +237,42 @@ namespace EdiTests
             Field<ToolStripMenuItem>(_form, "connectionsToolStripMenuItem").PerformClick();
             Control panel = _form.connectionsPanel.Controls[0];
 
+            // Cancel leaves the connection's own types as they were.
+            OutDocumentTypeSettings desadv = new OutDocumentTypeSettings { DocumentType = "DESADV" };
+            shop.DocumentTypes = new OutDocumentTypeCollection { desadv };
+            InDocumentTypeSettings recadv = new InDocumentTypeSettings { DocumentType = "RECADV" };
+            shop.DocumentInTypes = new InDocumentTypeCollection { recadv };
+            Answer<DocumentTypesDialog>(AddRowAndCancel);
+            Field<Button>(panel, "advanceExportButton").PerformClick();
+            Answer<DocumentTypesInDialog>(AddRowAndCancel);
+            Field<Button>(panel, "advanceImportButton").PerformClick();
+            Assert.Same(desadv, Assert.Single(shop.DocumentTypes));
+            Assert.Same(recadv, Assert.Single(shop.DocumentInTypes));
+            shop.DocumentTypes = null;
+            shop.DocumentInTypes = null;
+
             Answer<DocumentTypesDialog>(dialog => SaveFirstRow(dialog, "out", "^O"));
             Field<Button>(panel, "advanceExportButton").PerformClick();
-            Answer<DocumentTypesInDialog>(dialog => SaveFirstRow(dialog, "in", "^I"));
+            Answer<DocumentTypesInDialog>(dialog =>
+            {
+                // The document type of an added row is chosen from the list.
+                DataGridView grid = Field<DataGridView>(dialog, "documentTypesGrid");
+                WaitFor(() => grid.Rows.Count > 0);
+                Field<Button>(dialog, "addButton").PerformClick();
+                grid.CurrentCell = grid[0, 1];
+                // Under Mono the first edit of a combo cell only makes the grid's binding context.
+                grid.BeginEdit(false);
+                Assert.True(grid.BeginEdit(false));
+                Assert.True(((ComboBox)grid.EditingControl).Items.Contains("INVOIC"));
+                grid.EndEdit();
+                SaveFirstRow(dialog, "in", "^I");
+            });
             Field<Button>(panel, "advanceImportButton").PerformClick();
 
             OutDocumentTypeSettings orders = Assert.Single(shop.DocumentTypes);
             Assert.Equal(new[] { "ORDERS", "out", "^O" }, new[] { orders.DocumentType, orders.Path, orders.Mask });
-            InDocumentTypeSettings invoices = Assert.Single(shop.DocumentInTypes);
+            Assert.Equal(2, shop.DocumentInTypes.Count);
+            InDocumentTypeSettings invoices = shop.DocumentInTypes[0];
             Assert.Equal(new[] { "INVOIC", "in", "^I" }, new[] { invoices.DocumentType, invoices.Path, invoices.Mask });
         }
 
@@ -294,6 +332,15 @@ namespace EdiTests
             Assert.Contains("[ERROR] Can't start EdiService:", TestFolder.EventsLog());
             Assert.Equal("Start", _form.startStopBtn.Text);
             Assert.True(Field<Button>(_form, "saveConnectionsBtn").Enabled);
+        }
+
+        [Fact]
+        public void ExitAnsweredNoKeepsTheWindowAndItsTrayIcon()
+        {
+            Application.Idle += CloseMessageBox;
+            Field<Button>(_form, "exitBtn").PerformClick();
+            Assert.False(_form.IsDisposed);
+            Assert.True(_form.notifyIcn.Visible);
         }
 
         [Fact]
@@ -382,8 +429,12 @@ namespace EdiTests
         public void SendReceiveAllRunsOffTheWindowAndSkipsConnectionsWithoutLicence()
         {
             string skipped = "[WARN] No licence for \"Shop B\" connection, user \"2222\".";
+            // Start/stop is off while the pass runs, and on again after it.
+            List<bool> startStop = new List<bool>();
+            _form.startStopBtn.EnabledChanged += delegate { startStop.Add(_form.startStopBtn.Enabled); };
             _form.sendReceiveAllBtn.PerformClick();
-            WaitFor(() => TestFolder.EventsLog().Contains(skipped) && _form.sendReceiveAllBtn.Enabled);
+            WaitFor(() => TestFolder.EventsLog().Contains(skipped) && _form.sendReceiveAllBtn.Enabled && _form.startStopBtn.Enabled);
+            Assert.Equal(new[] { false, true }, startStop);
             Assert.Contains(skipped, TestFolder.EventsLog());
             Assert.Equal("Stopped", _form.serviceActionLbl.Text);
             Assert.True(Field<Button>(_form, "saveConnectionsBtn").Enabled);

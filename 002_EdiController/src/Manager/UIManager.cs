@@ -107,8 +107,10 @@ namespace EdiController.Manager
             {
                 try
                 {
-                    ServiceController sc = new ServiceController("EdiService service");
-                    return sc.Status == ServiceControllerStatus.Running;
+                    using (ServiceController sc = new ServiceController("EdiService service"))
+                    {
+                        return sc.Status == ServiceControllerStatus.Running;
+                    }
                 }
                 catch
                 {
@@ -151,16 +153,18 @@ namespace EdiController.Manager
         #endregion
 
         /// <summary>
-        /// Blocks until the service reports Stopped. If stopping fails, the UI is put back into the
-        /// running state so it matches the service.
+        /// Blocks until the service reports Stopped, for at most 30 seconds. If stopping fails, the
+        /// UI is put back into the running state so it matches the service.
         /// </summary>
         private static void StopService()
         {
             try
             {
-                ServiceController sc = new ServiceController("EdiService service");
-                sc.Stop();
-                sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                using (ServiceController sc = new ServiceController("EdiService service"))
+                {
+                    sc.Stop();
+                    sc.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                }
                 SetStopedUI();
             }
             catch (Exception ex)
@@ -843,7 +847,7 @@ namespace EdiController.Manager
         {
             if (_mainForm.InvokeRequired)
             {
-                _mainForm.Invoke(new MethodInvoker(SetStopedUI));
+                _mainForm.Invoke(new MethodInvoker(SetStopedUIOnce));
                 return;
             }
 
@@ -875,7 +879,7 @@ namespace EdiController.Manager
         {
             if (_mainForm.InvokeRequired)
             {
-                _mainForm.Invoke(new MethodInvoker(SetActiveUI));
+                _mainForm.Invoke(new MethodInvoker(SetActiveUIOnce));
                 return;
             }
 
@@ -901,7 +905,8 @@ namespace EdiController.Manager
 
         /// <summary>
         /// The UI switches to running before the start, and it blocks until the service reports
-        /// Running. On failure the UI is switched back and the error is logged.
+        /// Running, for at most 30 seconds. On failure the UI is switched back and the error is
+        /// logged.
         /// </summary>
         public static void StartService()
         {
@@ -909,9 +914,11 @@ namespace EdiController.Manager
             {
                 SetActiveUI();
                 _isCanceling = false;
-                ServiceController sc = new ServiceController("EdiService service");
-                sc.Start();
-                sc.WaitForStatus(ServiceControllerStatus.Running);
+                using (ServiceController sc = new ServiceController("EdiService service"))
+                {
+                    sc.Start();
+                    sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
+                }
             }
             catch (Exception ex)
             {
@@ -994,10 +1001,12 @@ namespace EdiController.Manager
         public static string AskFolder()
         {
             string path = null;
-            FolderBrowserDialog f = new FolderBrowserDialog();
-            if (f.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog f = new FolderBrowserDialog())
             {
-                path = f.SelectedPath;
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    path = f.SelectedPath;
+                }
             }
             return path;
         }
@@ -1009,11 +1018,13 @@ namespace EdiController.Manager
         public static string AskFile()
         {
             string path = null;
-            OpenFileDialog f = new OpenFileDialog();
-            f.RestoreDirectory = true;
-            if (f.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog f = new OpenFileDialog())
             {
-                path = f.FileName;
+                f.RestoreDirectory = true;
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    path = f.FileName;
+                }
             }
             return path;
         }

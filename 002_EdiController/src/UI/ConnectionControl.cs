@@ -169,18 +169,18 @@ namespace EdiController.UI
     }
 
     /// <summary>
-    /// Outgoing types reported by the manager are merged into the current ones before the dialog
-    /// opens. The connection changes only when the dialog returns OK, so Cancel leaves it
-    /// untouched.
+    /// Outgoing types reported by the manager are merged into a copy of the current ones before
+    /// the dialog opens. The connection changes only when the dialog returns OK, so Cancel leaves
+    /// it untouched.
     /// </summary>
     private void advanceExportButton_Click(object sender, EventArgs e)
     {
       OutDocumentTypeCollection documentTypes = UIManager.GetOutRelations(_connection);
-      OutDocumentTypeCollection currentDocTypes = _connection.DocumentTypes;
-      // When the connection has no outgoing types, a new collection is used, and it is assigned to
-      // the connection only through the dialog result.
-      if (currentDocTypes == null)
-        currentDocTypes = new OutDocumentTypeCollection();
+      // The copy is assigned to the connection only through the dialog result.
+      OutDocumentTypeCollection currentDocTypes = new OutDocumentTypeCollection();
+      if (_connection.DocumentTypes != null)
+        foreach (OutDocumentTypeSettings item in _connection.DocumentTypes)
+          currentDocTypes.Add(item);
       foreach (OutDocumentTypeSettings item in documentTypes)
       {
         // The check is by document type, so an entry already on the connection is never replaced
@@ -196,21 +196,20 @@ namespace EdiController.UI
     }
 
     /// <summary>
-    /// Existing incoming types and those reported by the manager are merged. existingDocTypes holds
-    /// each document type name once, from both sources, and is passed to the dialog as a separate
-    /// list.
+    /// Existing incoming types and those reported by the manager are merged in a copy, which the
+    /// connection gets only when the dialog returns OK. existingDocTypes holds each document type
+    /// name once, from both sources, and is passed to the dialog as a separate list.
     /// </summary>
     private void advanceImportButton_Click(object sender, EventArgs e)
     {
       InDocumentTypeCollection documentTypes = UIManager.GetInRelations(_connection);
-      InDocumentTypeCollection currentDocTypes = _connection.DocumentInTypes;
+      InDocumentTypeCollection currentDocTypes = new InDocumentTypeCollection();
       List<string> existingDocTypes = new List<string>();
-      if (currentDocTypes == null)
-        currentDocTypes = new InDocumentTypeCollection();
-      else
+      if (_connection.DocumentInTypes != null)
       {
-        foreach (InDocumentTypeSettings item in currentDocTypes)
+        foreach (InDocumentTypeSettings item in _connection.DocumentInTypes)
         {
+          currentDocTypes.Add(item);
           if (!existingDocTypes.Contains(item.DocumentType))
             existingDocTypes.Add(item.DocumentType);
         }

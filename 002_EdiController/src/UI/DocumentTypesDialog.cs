@@ -100,10 +100,12 @@ namespace EdiController.UI
             // Column 3 is the browse button and column 1 the path.
             if (e.ColumnIndex == 3 && e.RowIndex >= 0)
             {
-                FolderBrowserDialog folderDlg = new FolderBrowserDialog();
-                if (folderDlg.ShowDialog() == DialogResult.OK)
+                using (FolderBrowserDialog folderDlg = new FolderBrowserDialog())
                 {
-                    documentTypesGrid[1, e.RowIndex].Value = folderDlg.SelectedPath;
+                    if (folderDlg.ShowDialog() == DialogResult.OK)
+                    {
+                        documentTypesGrid[1, e.RowIndex].Value = folderDlg.SelectedPath;
+                    }
                 }
             }
         }

@@ -88,7 +88,7 @@ namespace EdiController.UI {
             this.documentType.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             resources.ApplyResources(this.documentType, "documentType");
             this.documentType.Name = "documentType";
-            this.documentType.ReadOnly = true;
+            this.documentType.ReadOnly = false;
             this.documentType.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             // 
             // path

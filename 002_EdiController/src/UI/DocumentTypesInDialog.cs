@@ -168,13 +168,15 @@ namespace EdiController.UI
             // row index is the header row.
             if (e.ColumnIndex == 3 && e.RowIndex >= 0)
             {
-                FolderBrowserDialog openFileDlg = new FolderBrowserDialog();
-                if (openFileDlg.ShowDialog() == DialogResult.OK)
+                using (FolderBrowserDialog openFileDlg = new FolderBrowserDialog())
                 {
-                    _lastRow = e.RowIndex;
-                    _lastCol = e.ColumnIndex;
-                    // Only the cell changes here; the settings object gets the path on save.
-                    documentTypesGrid[1, e.RowIndex].Value = openFileDlg.SelectedPath;
+                    if (openFileDlg.ShowDialog() == DialogResult.OK)
+                    {
+                        _lastRow = e.RowIndex;
+                        _lastCol = e.ColumnIndex;
+                        // Only the cell changes here; the settings object gets the path on save.
+                        documentTypesGrid[1, e.RowIndex].Value = openFileDlg.SelectedPath;
+                    }
                 }
             }
         }

@@ -53,6 +53,9 @@ namespace EdiController.UI
             // UIManager.OnExit run only after a Yes.
             _canClose = MessageBox.Show(this, Resources.exitConfirmMessage, string.Format(Resources.exitDialogTitle, this.Text), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes;
             e.Cancel = !_canClose;
+            // A cancelled exit gives back the tray icon that the exit commands hid.
+            if (e.Cancel)
+                notifyIcn.Visible = true;
         }
 
         private void addConnectionBtn_Click(object sender, EventArgs e)
