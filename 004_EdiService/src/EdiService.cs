@@ -71,6 +71,9 @@ namespace EdiService
 
 		System.Timers.Timer _timer = new System.Timers.Timer(1000);
 		bool _isFirstStart = true;
+		// Set by a stop or pause, also while a run has the timer off, so that the run does not
+		// switch it back on.
+		bool _isStopped;
 		int _minutes;
 		DateTime _startTime;
 
@@ -137,6 +140,7 @@ namespace EdiService
 				}
 
 				_isFirstStart = true;
+				_isStopped = false;
 				_timer.Start();
 			}
 		}
@@ -146,6 +150,7 @@ namespace EdiService
 		/// </summary>
 		public void StopTimer()
 		{
+			_isStopped = true;
 			if (_timer.Enabled)
 			{
 				// Timer is started - stop it
@@ -161,6 +166,7 @@ namespace EdiService
 		/// </summary>
 		public void PauseTimer()
 		{
+			_isStopped = true;
 			if (_timer.Enabled)
 			{
 				_timer.Stop();
@@ -174,6 +180,7 @@ namespace EdiService
 		{
 			if (!_timer.Enabled)
 			{
+				_isStopped = false;
 				_timer.Start();
 			}
 		}
@@ -198,14 +205,14 @@ namespace EdiService
 					// Time to do smth
 					_isFirstStart = false;
 					// The timer is disabled for the whole run so Elapsed does not fire again while
-					// SendReceiveAll is still working. Setting Enabled back to true restarts the
-					// one-second interval.
+					// SendReceiveAll is still working. Enabling it again restarts the one-second
+					// interval, unless a stop or pause came during the run.
 					_timer.Enabled = false;
 					EdiLogic.Instance.SendReceiveAll(false, null);
 					// The next interval counts from the end of the run, so a run lasting 10
 					// minutes with a 60 minute interval gives 70 minutes between starts.
 					_startTime = DateTime.Now;
-					_timer.Enabled = true;
+					_timer.Enabled = !_isStopped;
 				}
 			}
 			else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.EveryDay)
@@ -224,7 +231,7 @@ namespace EdiService
 					_timer.Enabled = false;
 					EdiLogic.Instance.SendReceiveAll(false, null);
 					_startTime = currentTime;
-					_timer.Enabled = true;
+					_timer.Enabled = !_isStopped;
 				}
 			}
 			else if (EdiLogic.Instance.Settings.OperationMode.Mode == EOperatingMode.Period)
@@ -232,31 +239,26 @@ namespace EdiService
 				// During period every xx hours yy minutes
 				DateTime currentTime = DateTime.Now;
 
-				// Window test on hours and minutes of the current day only. A window crossing
-				// midnight (From 22:00, Till 02:00) leaves the first clause never true, so only
-				// the exact From and Till hours can match.
-				if ((currentTime.Hour > EdiLogic.Instance.Settings.OperationMode.Period.FromHours
-					&& currentTime.Hour < EdiLogic.Instance.Settings.OperationMode.Period.TillHours)
-					|| (currentTime.Hour == EdiLogic.Instance.Settings.OperationMode.Period.FromHours
-					&& currentTime.Minute >= EdiLogic.Instance.Settings.OperationMode.Period.FromMinutes)
-					|| (currentTime.Hour == EdiLogic.Instance.Settings.OperationMode.Period.TillHours
-					&& currentTime.Minute <= EdiLogic.Instance.Settings.OperationMode.Period.TillMinutes))
+				// Window test on the minute of the day. A window whose Till comes before its From
+				// crosses midnight (From 22:00, Till 02:00).
+				int now = currentTime.Hour * 60 + currentTime.Minute;
+				int from = EdiLogic.Instance.Settings.OperationMode.Period.FromHours * 60 + EdiLogic.Instance.Settings.OperationMode.Period.FromMinutes;
+				int till = EdiLogic.Instance.Settings.OperationMode.Period.TillHours * 60 + EdiLogic.Instance.Settings.OperationMode.Period.TillMinutes;
+				if (from <= till ? now >= from && now <= till : now >= from || now <= till)
 				{
 					TimeSpan ts = DateTime.Now.Subtract(_startTime);
 
-					// The first tick inside the window runs at once. _startTime is kept at the
-					// window start after that run, so later runs fall on From plus multiples of
-					// _minutes.
+					// The first tick inside the window runs at once. The next interval counts from
+					// the end of each run.
 					if (ts.TotalMinutes >= _minutes || _isFirstStart)
 					{
 						// Time to do smth
 						_timer.Enabled = false;
 						EdiLogic.Instance.SendReceiveAll(false, null);
 
-						if (!_isFirstStart)
-							_startTime = DateTime.Now;
+						_startTime = DateTime.Now;
 
-						_timer.Enabled = true;
+						_timer.Enabled = !_isStopped;
 						_isFirstStart = false;
 					}
 				}

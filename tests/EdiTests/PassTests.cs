@@ -106,7 +106,7 @@ namespace EdiTests
         [Fact]
         public void AWrongPasswordIsLoggedNotifiedAndMailed()
         {
-            using (SmtpListener smtp = new SmtpListener())
+            using (SmtpListener smtp = new SmtpListener(0))
             {
                 EdiLogic.Instance.Settings.SMTP.SendError = true;
                 EdiLogic.Instance.Settings.SMTP.Host = "127.0.0.1";

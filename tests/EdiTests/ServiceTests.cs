@@ -47,6 +47,11 @@ namespace EdiTests
             return Runs() > before;
         }
 
+        private static int Count(string text)
+        {
+            return Regex.Matches(TestFolder.EventsLog(), Regex.Escape(text)).Count;
+        }
+
         private static void AwayFromTheMinuteEnd()
         {
             if (DateTime.Now.Second > 55)
@@ -62,6 +67,38 @@ namespace EdiTests
             typeof(EdiService.EdiService).GetField("_startTime", Private).SetValue(service, DateTime.Now.AddMinutes(-11));
             Assert.True(Tick(service));
             Assert.False(Tick(service));
+        }
+
+        [Fact]
+        public void AStopDuringAPassEndsTheSchedule()
+        {
+            // The pass mails the error of a missing parser to a mail server that greets slowly.
+            using (SmtpListener smtp = new SmtpListener(1000))
+            {
+                File.WriteAllText(TestFolder.Combine("settings.xml"), "<Settings><OperationMode><Mode>Duration</Mode><Duration><EveryHour>0</EveryHour><EveryMinute>10</EveryMinute></Duration></OperationMode>" +
+                    "<Parser><Path>" + TestFolder.Combine("missing-parser") + "</Path></Parser><SMTP><SendError>true</SendError><Host>127.0.0.1</Host><Port>" + smtp.Port +
+                    "</Port><From>service@localhost</From><ErrorEmail>admin@localhost</ErrorEmail></SMTP></Settings>");
+                int mails = Count("[INFO] Sending email...");
+                EdiService.EdiService service = new EdiService.EdiService();
+                try
+                {
+                    // The service's first tick, before its timer gives one.
+                    service.DoStart();
+                    Thread tick = new Thread(() => typeof(EdiService.EdiService).GetMethod("timer_Elapsed", Private).Invoke(service, new object[] { null, null }));
+                    tick.Start();
+                    for (int i = 0; i < 250 && Count("[INFO] Sending email...") == mails; i++)
+                        Thread.Sleep(20);
+                    service.DoStop();
+                    tick.Join();
+                    Assert.False(service.IsRunning);
+                }
+                finally
+                {
+                    service.DoStop();
+                    File.Delete(TestFolder.Combine("settings.xml"));
+                    EdiLogic.Instance.DeserializeSetting();
+                }
+            }
         }
 
         [Fact]
@@ -91,6 +128,14 @@ namespace EdiTests
 
             service = Start(string.Format("<Mode>Period</Mode><Period><FromHours>{0}</FromHours><FromMinutes>{1}</FromMinutes><TillHours>{0}</TillHours><TillMinutes>59</TillMinutes>{2}</Period>",
                 now.Hour, now.Minute, every));
+            Assert.True(Tick(service));
+            Assert.False(Tick(service));
+
+            // Started hours into a window that crosses midnight: one run, then the interval.
+            from = now.AddHours(-3);
+            till = now.AddHours(-4);
+            service = Start(string.Format("<Mode>Period</Mode><Period><FromHours>{0}</FromHours><FromMinutes>{1}</FromMinutes><TillHours>{2}</TillHours><TillMinutes>{3}</TillMinutes>{4}</Period>",
+                from.Hour, from.Minute, till.Hour, till.Minute, every));
             Assert.True(Tick(service));
             Assert.False(Tick(service));
         }

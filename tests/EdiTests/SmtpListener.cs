@@ -15,9 +15,14 @@ namespace EdiTests
         private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly StringBuilder _received = new StringBuilder();
         private readonly Thread _thread;
+        private readonly int _greetingDelay;
 
-        public SmtpListener()
+        /// <summary>
+        /// The greeting comes after greetingDelay milliseconds, as from a slow server.
+        /// </summary>
+        public SmtpListener(int greetingDelay)
         {
+            _greetingDelay = greetingDelay;
             _listener.Start();
             _thread = new Thread(Serve);
             _thread.IsBackground = true;
@@ -47,6 +52,7 @@ namespace EdiTests
                     StreamReader reader = new StreamReader(client.GetStream());
                     StreamWriter writer = new StreamWriter(client.GetStream());
                     writer.AutoFlush = true;
+                    Thread.Sleep(_greetingDelay);
                     writer.Write("220 localhost\r\n");
                     bool data = false;
                     string line;
