@@ -100,7 +100,7 @@ namespace EdiUpdate
                 EdiLogger.Info("Starting \"EdiService\" service...");
                 ServiceController _service_controller = new ServiceController("EdiService service");
                 _service_controller.Start();
-                _service_controller.WaitForStatus(ServiceControllerStatus.Running);
+                _service_controller.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 EdiLogger.Info("Starting \"EdiService\" service... done");
             }
             catch (Exception ex)
@@ -204,6 +204,7 @@ namespace EdiUpdate
                     // Arguments after the executable path are not stripped.
                     string path = System.IO.Path.GetDirectoryName(string.Format("{0}", o).Replace("\"",""));
                     System.IO.Directory.SetCurrentDirectory(path);
+                    regKey.Close();
                 }
                 catch (Exception ex)
                 {
@@ -220,6 +221,9 @@ namespace EdiUpdate
 
         protected override void OnStop()
         {
+            // A stop within the first second comes before the update, which then does not run.
+            if (_timer != null)
+                _timer.Stop();
             EdiLogger.Info("Stopping \"EdiUpdate\" service... done");
         }
 

@@ -13,6 +13,7 @@ namespace EdiUpdate.Utils
 		private static string _path = "";
 		private static string _backupPath = "";
 		private static string _timeStamp = "yyyy-MM-dd HH:mm:ss";
+		private static string _fileTimeStampFormat = "yyyyMMddHHmmssfff";
 
 		/// <summary>
 		/// Debug messages go to a separate file and are written only while this is true.
@@ -86,11 +87,11 @@ namespace EdiUpdate.Utils
 					FileInfo ef = new FileInfo(evfile);
 					if (ef.Length >= mzise)
 					{
-						// The timestamp format contains ':', which is not valid in a Windows file
-						// name.
+						// The millisecond timestamp prefix keeps rotated files apart, e.g.
+						// 20240101120000123_events.log.
 						string tpath = Path.Combine(GenerateBackupPath(),
 													String.Format("{0}_{1}",
-																DateTime.Now.ToString(_timeStamp),
+																DateTime.Now.ToString(_fileTimeStampFormat),
 																_event));
 						// Move throws if the target exists; the exception escapes to the logging
 						// caller.
@@ -105,7 +106,7 @@ namespace EdiUpdate.Utils
 					{
 						string tpath = Path.Combine(GenerateBackupPath(),
 													String.Format("{0}_{1}",
-																DateTime.Now.ToString(_timeStamp),
+																DateTime.Now.ToString(_fileTimeStampFormat),
 																_debug));
 						File.Move(dfile, tpath);
 					}
@@ -124,10 +125,10 @@ namespace EdiUpdate.Utils
 
 			try
 			{
-				StreamWriter file = new StreamWriter(filePath, true);
-
-				file.WriteLine(String.Format("{0} {1}", DateTime.Now.ToString(_timeStamp), message));
-				file.Close();
+				using (StreamWriter file = new StreamWriter(filePath, true))
+				{
+					file.WriteLine(String.Format("{0} {1}", DateTime.Now.ToString(_timeStamp), message));
+				}
 			}
 			catch
 			{
