@@ -1,4 +1,5 @@
 using System.IO;
+using EdiCore.Data;
 using EdiCore.Logic;
 using EdiCore.Settings;
 using Xunit;
@@ -101,7 +102,7 @@ namespace EdiTests
         }
 
         [Fact]
-        public void ABrokenSettingsFileIsOverwrittenOnSaveAndAFailedSaveIsAnError()
+        public void BrokenSettingsAndStatusCacheFilesAreOverwrittenOnSaveAndAFailedSaveIsAnError()
         {
             string file = TestFolder.Combine("broken.xml");
             File.WriteAllText(file, "<Settings><Timeout>");
@@ -116,6 +117,17 @@ namespace EdiTests
 
             settings.Serialize(TestFolder.Bin);
             Assert.Contains("[ERROR] Can't serialize EdiSettings", TestFolder.EventsLog());
+
+            file = TestFolder.Combine("broken_cache.xml");
+            File.WriteAllText(file, "<DocumentCache><Documents>");
+            DocumentInoCache cache = new DocumentInoCache();
+            cache.Deserialize(file);
+            cache.Documents.Add(new DocumentInfo { TrackingId = "0000000001" });
+            cache.Serialize(file);
+            cache.Deserialize(file);
+            Assert.Equal("0000000001", Assert.Single(cache.Documents).TrackingId);
+            cache.Serialize(TestFolder.Bin);
+            Assert.Contains("[ERROR] Can't serialize document cache", TestFolder.EventsLog());
         }
     }
 }

@@ -24,12 +24,18 @@ namespace EdiCore.Data
             {
                 StreamWriter stream = new StreamWriter(filePath, false);
                 XmlSerializer serializer = new XmlSerializer(typeof(DocumentInoCache));
-                serializer.Serialize(stream, this);
-                stream.Close();
+                try
+                {
+                    serializer.Serialize(stream, this);
+                }
+                finally
+                {
+                    stream.Close();
+                }
             }
             catch (Exception e)
             {
-                EdiLogger.Debug("Can't serialize document cache: " + e.Message);
+                EdiLogger.Error("Can't serialize document cache: " + e.Message);
             }
         }
 
@@ -42,8 +48,15 @@ namespace EdiCore.Data
             {
                 StreamReader stream = new StreamReader(filePath);
                 XmlSerializer serializer = new XmlSerializer(typeof(DocumentInoCache));
-                DocumentInoCache cache = (DocumentInoCache)serializer.Deserialize(stream);
-                stream.Close();
+                DocumentInoCache cache;
+                try
+                {
+                    cache = (DocumentInoCache)serializer.Deserialize(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
                 Documents = cache.Documents ?? new DocumentInfoCollection();
             }
             catch (Exception e)
