@@ -644,17 +644,16 @@ namespace EdiCore.Logic
             try {
                 _documentStatusCache.Deserialize(_statusCacheFilePath);                
                 List<string> delete = new List<string>();
-                DocumentInfo[] array = _documentStatusCache.Documents.GetDocumentsForILN(connection.Credentials.Credential.UserName);
-                foreach (DocumentInfo info in array)
+                foreach (DocumentInfo info in _documentStatusCache.Documents.GetDocumentsForILN(connection.Credentials.Credential.UserName))
                 {
                     if (changeStatusForDocument(connection, service, info))
                     {
                         delete.Add(info.TrackingId);
                     }
                 }
-                foreach (string str in delete)
+                foreach (string trackingId in delete)
                 {
-                    _documentStatusCache.Documents.RemoveByTrackingId(str);
+                    _documentStatusCache.Documents.RemoveByTrackingId(trackingId);
                 }
                 _documentStatusCache.Serialize(_statusCacheFilePath);
                 EdiLogger.Info(string.Format("Changing statuses of cached documents... done"));
@@ -777,11 +776,11 @@ namespace EdiCore.Logic
                 EdiLogger.Error("Returned result is null.", connection);
                 return false;
             }
-            bool flag = false;
+            bool success = false;
             switch (result.res)
             {
                 case "00000000":
-                    flag = true;
+                    success = true;
                     break;
                 case "00000001":
                     EdiLogger.Error("Authentication error", connection);
@@ -808,11 +807,11 @@ namespace EdiCore.Logic
                     EdiLogger.Error(string.Format("Unknown error: {0}, {1}.", result.res, result.cnt), connection);
                     break;
             }
-            if (!flag)
+            if (!success)
             {
                 addNotification(string.Format("[{0}] {1}", connection.Credentials.User, result.cnt.Trim()));
             }
-            return flag;
+            return success;
         }
 
         private bool checkForError(EdiFileData result, ConnectionSettings connection)
@@ -822,11 +821,11 @@ namespace EdiCore.Logic
                 EdiLogger.Error("Returned result is null.", connection);
                 return false;
             } 
-            bool flag = false;
+            bool success = false;
             switch (result.res)
             {
                 case "00000000":
-                    flag = true;
+                    success = true;
                     break;
                 case "00000001":
                     EdiLogger.Error("Authentication error", connection);
@@ -853,11 +852,11 @@ namespace EdiCore.Logic
                     EdiLogger.Error(string.Format("Unknown error: {0}, {1}.", result.res, result.fileName), connection);
                     break;
             }
-            if (!flag)
+            if (!success)
             {
                 addNotification(string.Format("[{0}] {1}", connection.Credentials.User, result.fileName));
             }
-            return flag;
+            return success;
         }
 
         private void addNotification(string message)

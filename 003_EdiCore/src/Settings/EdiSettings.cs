@@ -138,13 +138,13 @@ namespace EdiCore.Settings
             {
                 StreamReader        stream;
                 XmlSerializer       serializer;
-                EdiSettings         deserializedCollection;
+                EdiSettings         deserializedSettings;
 
                 stream                  = new StreamReader(filePath);
                 serializer              = new XmlSerializer(typeof(EdiSettings));
                 try
                 {
-                    deserializedCollection  = (EdiSettings)serializer.Deserialize(stream);
+                    deserializedSettings    = (EdiSettings)serializer.Deserialize(stream);
                 }
                 finally
                 {
@@ -153,56 +153,56 @@ namespace EdiCore.Settings
 
                 // Each missing section is replaced by a fresh default object, so after a load no
                 // section is null.
-                if (deserializedCollection.Connections == null)
+                if (deserializedSettings.Connections == null)
                     Connections = new ConnectionCollection();
                 else
-                    Connections = deserializedCollection.Connections;
+                    Connections = deserializedSettings.Connections;
 
-                if (deserializedCollection.Proxy == null)
+                if (deserializedSettings.Proxy == null)
                     Proxy = new ProxySettings();
                 else
-                    Proxy = deserializedCollection.Proxy;
+                    Proxy = deserializedSettings.Proxy;
 
-                if (deserializedCollection.OperationMode == null)
+                if (deserializedSettings.OperationMode == null)
                     OperationMode = new OperationSettings();
                 else
-                    OperationMode = deserializedCollection.OperationMode;
+                    OperationMode = deserializedSettings.OperationMode;
 
-                if (deserializedCollection.Documents == null)
+                if (deserializedSettings.Documents == null)
                     Documents = new EncodingSettings();
                 else
-                    Documents = deserializedCollection.Documents;
+                    Documents = deserializedSettings.Documents;
 
-                if (deserializedCollection.Archive == null)
+                if (deserializedSettings.Archive == null)
                     Archive = new ArchiveSettings();
                 else
-                    Archive = deserializedCollection.Archive;
+                    Archive = deserializedSettings.Archive;
 
-                if (deserializedCollection.Parser == null)
+                if (deserializedSettings.Parser == null)
                     Parser = new ParserSettings();
                 else
-                    Parser = deserializedCollection.Parser;
+                    Parser = deserializedSettings.Parser;
 
-                if (deserializedCollection.Paths == null)
+                if (deserializedSettings.Paths == null)
                     Paths = new PathsSettings();
                 else
-                    Paths = deserializedCollection.Paths;
+                    Paths = deserializedSettings.Paths;
 
-                if (deserializedCollection.SMTP == null)
+                if (deserializedSettings.SMTP == null)
                     SMTP = new SmtpSettings();
                 else
-                    SMTP = deserializedCollection.SMTP;
+                    SMTP = deserializedSettings.SMTP;
 
                 // An absent or empty language leaves the current language, English unless set
                 // earlier, in place.
-                if (!string.IsNullOrEmpty(deserializedCollection.LanguageString))
-                    LanguageString = deserializedCollection.LanguageString;
+                if (!string.IsNullOrEmpty(deserializedSettings.LanguageString))
+                    LanguageString = deserializedSettings.LanguageString;
 
-                Timeout                     = deserializedCollection.Timeout;
-                AutomaticallyStartService   = deserializedCollection.AutomaticallyStartService;
+                Timeout                     = deserializedSettings.Timeout;
+                AutomaticallyStartService   = deserializedSettings.AutomaticallyStartService;
                 // Goes through the property, so loading also switches the logger's debug mode.
-                IsDebug                     = deserializedCollection.IsDebug;
-                ControllerName              = deserializedCollection.ControllerName;
+                IsDebug                     = deserializedSettings.IsDebug;
+                ControllerName              = deserializedSettings.ControllerName;
             }
             catch(Exception e)
             {

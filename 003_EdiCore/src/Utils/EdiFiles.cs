@@ -521,7 +521,7 @@ namespace EdiCore.Utils
 
       XmlNodeList statuses = document.GetElementsByTagName("document-status-item");
       XmlNodeList attachments = document.GetElementsByTagName("document-status-attachment");
-      Dictionary<string, List<XmlNode>> result2 = new Dictionary<string, List<XmlNode>>();
+      Dictionary<string, List<XmlNode>> statusesByType = new Dictionary<string, List<XmlNode>>();
       foreach (XmlNode status in statuses)
       {
         // Throws if an item lacks "document-type" or "tracking-id". This happens before any file
@@ -536,20 +536,20 @@ namespace EdiCore.Utils
         result.Append("</document-status-item>");
 
         // Groups by upper-cased type, so "desadv" and "DESADV" land in one file.
-        if (result2.ContainsKey(documentType))
+        if (statusesByType.ContainsKey(documentType))
         {
-          result2[documentType].Add(status);
+          statusesByType[documentType].Add(status);
         }
         else
         {
-          List<XmlNode> t = new List<XmlNode>();
-          t.Add(status);
-          result2.Add(documentType, t);
+          List<XmlNode> statusesOfType = new List<XmlNode>();
+          statusesOfType.Add(status);
+          statusesByType.Add(documentType, statusesOfType);
         }
       }
       result.Append("</document-status-response>");
 
-      foreach (KeyValuePair<string, List<XmlNode>> item in result2)
+      foreach (KeyValuePair<string, List<XmlNode>> item in statusesByType)
       {
         try
         {
