@@ -598,10 +598,10 @@ namespace EdiController.Manager
 
                 // Inside connection controls a group box's text is captured before ApplyResources
                 // and restored afterwards, so the resource text does not overwrite it.
-                string t = string.Empty;
+                string groupBoxText = string.Empty;
                 if (!ignoreConnectionControl && control is GroupBox)
                 {
-                    t = control.Text;
+                    groupBoxText = control.Text;
                 }
                 var location = control.Location;
                 var size = control.Size;
@@ -619,7 +619,7 @@ namespace EdiController.Manager
 
                 if (!ignoreConnectionControl && control is GroupBox)
                 {
-                    control.Text = t;
+                    control.Text = groupBoxText;
                 }
 
                 if (control.Controls == null) return;
@@ -666,10 +666,10 @@ namespace EdiController.Manager
                 ChangeMenuItemLang(item, resources, newCultureInfo);
             }
 
-            ComponentResourceManager mainFormResources = new ComponentResourceManager(typeof(ConnectionControl));
+            ComponentResourceManager connectionControlResources = new ComponentResourceManager(typeof(ConnectionControl));
             foreach (Control c in _mainForm.connectionsPanel.Controls)
             {
-                ChangeControlLang(c, mainFormResources, newCultureInfo, false);
+                ChangeControlLang(c, connectionControlResources, newCultureInfo, false);
             }
 
             // The start/stop texts are reset to the stopped state whatever the actual service

@@ -26,7 +26,7 @@ namespace EdiController.UI
             // The tray icon is hidden before OnExit so that it does not stay behind in the
             // notification area once the form is gone.
             notifyIcn.Visible = false;
-      UIManager.OnExit();
+            UIManager.OnExit();
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -139,7 +139,7 @@ namespace EdiController.UI
             if (everyDayRadBtn.Checked)
             {
                 OperationMode = EOperatingMode.EveryDay;
-        UIManager.SetMainFormOperationMode(EOperatingMode.EveryDay);
+                UIManager.SetMainFormOperationMode(EOperatingMode.EveryDay);
             }
         }
 
@@ -148,7 +148,7 @@ namespace EdiController.UI
             if (durationRadBtn.Checked)
             {
                 OperationMode = EOperatingMode.Duration;
-        UIManager.SetMainFormOperationMode(EOperatingMode.Duration);
+                UIManager.SetMainFormOperationMode(EOperatingMode.Duration);
             }
         }
 
@@ -157,7 +157,7 @@ namespace EdiController.UI
             if (periodRadBtn.Checked)
             {
                 OperationMode = EOperatingMode.Period;
-        UIManager.SetMainFormOperationMode(EOperatingMode.Period);
+                UIManager.SetMainFormOperationMode(EOperatingMode.Period);
             }
         }
 
@@ -168,14 +168,14 @@ namespace EdiController.UI
             // Switching it off sends just the use-proxy flag.
             if (useProxyChck.Checked)
             {
-        UIManager.SetAutomaticProxy(automaticProxyChck.Checked);
+                UIManager.SetAutomaticProxy(automaticProxyChck.Checked);
             }
         }
 
         private void automaticProxyChck_CheckedChanged(object sender, EventArgs e)
         {
-      // This is sent whether or not the proxy is enabled.
-      UIManager.SetAutomaticProxy(automaticProxyChck.Checked);
+            // This is sent whether or not the proxy is enabled.
+            UIManager.SetAutomaticProxy(automaticProxyChck.Checked);
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
@@ -185,7 +185,7 @@ namespace EdiController.UI
 
         private void notifyIcn_DoubleClick(object sender, EventArgs e)
         {
-      UIManager.ShowMainForm();
+            UIManager.ShowMainForm();
             // A double-click always shows the form. The flag is reset so that the next tray toggle
             // hides it again.
             _hidden = false;
@@ -232,7 +232,7 @@ namespace EdiController.UI
             string folder = UIManager.AskFolder();
             // A null result means the dialog was cancelled, so the current path text is kept.
             if (folder != null)
-      {
+            {
                 importPathTxt.Text = folder;
             }
         }
@@ -241,16 +241,16 @@ namespace EdiController.UI
         {
             string folder = UIManager.AskFolder();
             if (folder != null)
-      {
+            {
                 statusPathTxt.Text = folder;
             }
-      }
+        }
 
         private void errorsBrowseBtn_Click(object sender, EventArgs e)
         {
             string folder = UIManager.AskFolder();
             if (folder != null)
-      {
+            {
                 errorsPathTxt.Text = folder;
             }
         }
@@ -259,7 +259,7 @@ namespace EdiController.UI
         {
             string folder = UIManager.AskFolder();
             if (folder != null)
-      {
+            {
                 backupPathTxt.Text = folder;
             }
         }
@@ -269,7 +269,7 @@ namespace EdiController.UI
             // As with the folder pickers, null leaves the current text in place.
             string file = UIManager.AskFile();
             if (file != null)
-      {
+            {
                 parserPathTxt.Text = file;
             }
         }
@@ -278,7 +278,7 @@ namespace EdiController.UI
         {
             string file = UIManager.AskFile();
             if (file != null)
-      {
+            {
                 parserSettingsAppTxt.Text = file;
             }
         }
@@ -298,11 +298,11 @@ namespace EdiController.UI
             // The button and both start/stop menu items share this handler. What it does depends
             // on the service state, or on a running send/receive pass, at the moment of the click.
             if (UIManager.IsServiceRunning || UIManager.IsSendingAnReceiving)
-      {
+            {
                 UIManager.CancelOperation();
             }
-      else
-      {
+            else
+            {
                 UIManager.StartService();
             }
 
@@ -345,8 +345,8 @@ namespace EdiController.UI
         {
             // SelectedIndex is -1 when nothing is chosen. Any selected item is cast to Language.
             if (languageComboBox.SelectedIndex > -1)
-      {
-                UIManager.ChangeLanguage(((Language)languageComboBox.Items[languageComboBox.SelectedIndex]));
+            {
+                UIManager.ChangeLanguage((Language)languageComboBox.Items[languageComboBox.SelectedIndex]);
             }
         }
 
