@@ -277,11 +277,11 @@ namespace EdiService
 				try
 				{
 					RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"System\CurrentControlSet\Services\" + ServiceName + @"\", true);
-					object val = regKey.GetValue("ImagePath", null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+					object imagePath = regKey.GetValue("ImagePath", null, RegistryValueOptions.DoNotExpandEnvironmentNames);
 
 					// ImagePath can be quoted and is read without expanding environment names. The
 					// quotes are removed before the folder is taken.
-					string str_instFolder = Path.GetDirectoryName(string.Format("{0}", val).Replace("\"", ""));
+					string str_instFolder = Path.GetDirectoryName(string.Format("{0}", imagePath).Replace("\"", ""));
 					Directory.SetCurrentDirectory(str_instFolder);
 
 					regKey.Close();

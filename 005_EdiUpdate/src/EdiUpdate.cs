@@ -199,10 +199,10 @@ namespace EdiUpdate
                 try
                 {
                     RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"System\CurrentControlSet\Services\" + ServiceName + @"\", true);
-                    Object o = regKey.GetValue("ImagePath", null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    Object imagePath = regKey.GetValue("ImagePath", null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                     // ImagePath may be quoted; quotes are removed before taking the directory.
                     // Arguments after the executable path are not stripped.
-                    string path = System.IO.Path.GetDirectoryName(string.Format("{0}", o).Replace("\"",""));
+                    string path = System.IO.Path.GetDirectoryName(string.Format("{0}", imagePath).Replace("\"",""));
                     System.IO.Directory.SetCurrentDirectory(path);
                     regKey.Close();
                 }

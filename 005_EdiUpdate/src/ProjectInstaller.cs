@@ -40,12 +40,12 @@ namespace EdiUpdate
 			scope.Connect();
 
 			// The name must match ServiceName exactly or the WMI object cannot be found.
-			ManagementObject m = new ManagementObject("Win32_Service.Name='EdiUpdate service'");
-			ManagementBaseObject parameters = m.GetMethodParameters("Change");
+			ManagementObject service = new ManagementObject("Win32_Service.Name='EdiUpdate service'");
+			ManagementBaseObject parameters = service.GetMethodParameters("Change");
 
 			parameters["DesktopInteract"] = true;
 
-			m.InvokeMethod("Change", parameters, null);
+			service.InvokeMethod("Change", parameters, null);
 		}
 	}
 }

@@ -78,14 +78,14 @@ namespace EdiUpdate.Utils
 			{
 				// Computed in int before widening to long, so values above about 2 million
 				// kilobytes overflow.
-				long mzise = _maxSize * 1024;
+				long maxLogSize = _maxSize * 1024;
 				string evfile = Path.Combine(GeneratePath(), _event);
 				string dfile = Path.Combine(GeneratePath(), _debug);
 
 				if (File.Exists(evfile))
 				{
 					FileInfo ef = new FileInfo(evfile);
-					if (ef.Length >= mzise)
+					if (ef.Length >= maxLogSize)
 					{
 						// The millisecond timestamp prefix keeps rotated files apart, e.g.
 						// 20240101120000123_events.log.
@@ -102,7 +102,7 @@ namespace EdiUpdate.Utils
 				if (File.Exists(dfile))
 				{
 					FileInfo df = new FileInfo(dfile);
-					if (df.Length >= mzise)
+					if (df.Length >= maxLogSize)
 					{
 						string tpath = Path.Combine(GenerateBackupPath(),
 													String.Format("{0}_{1}",
