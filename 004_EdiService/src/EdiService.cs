@@ -123,15 +123,9 @@ namespace EdiService
 						EdiLogic.Instance.Settings.OperationMode.Period.EveryHour * 60 +
 						EdiLogic.Instance.Settings.OperationMode.Period.EveryMinute;
 
-					// Window start for today. Before From the difference is negative, but the
-					// first run is still forced by _isFirstStart.
-					_startTime = new DateTime(
-						DateTime.Now.Year,
-						DateTime.Now.Month,
-						DateTime.Now.Day,
-						EdiLogic.Instance.Settings.OperationMode.Period.FromHours,
-						EdiLogic.Instance.Settings.OperationMode.Period.FromMinutes,
-						0);
+					// The first run inside the window is forced by _isFirstStart, and each run
+					// sets the start of the next interval.
+					_startTime = DateTime.Now;
 				}
 				else
 				{
