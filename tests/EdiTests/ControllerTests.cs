@@ -426,15 +426,31 @@ namespace EdiTests
         }
 
         [Fact]
-        public void SendReceiveAllRunsOffTheWindowAndSkipsConnectionsWithoutLicence()
+        public void SendReceiveAllRunsOffTheWindowStopsOnStopAndSkipsConnectionsWithoutLicence()
         {
+            // A key file that is a named pipe holds the pass in its licence check until it is written.
+            string held = TestFolder.Combine("held.key");
+            System.Diagnostics.Process.Start("mkfifo", held).WaitForExit();
+            try
+            {
+                int logged = TestFolder.EventsLog().Length;
+                _form.sendReceiveAllBtn.PerformClick();
+                WaitFor(() => UIManager.IsSendingAnReceiving);
+                _form.startStopBtn.PerformClick();
+                new Thread(() => File.WriteAllText(held, "")).Start();
+                WaitFor(() => !UIManager.IsSendingAnReceiving && _form.sendReceiveAllBtn.Enabled);
+                Assert.DoesNotContain("No licence for", TestFolder.EventsLog().Substring(logged));
+                Assert.Equal("Start", _form.startStopBtn.Text);
+                Assert.Equal("Stopped", _form.serviceActionLbl.Text);
+            }
+            finally
+            {
+                File.Delete(held);
+            }
+
             string skipped = "[WARN] No licence for \"Shop B\" connection, user \"2222\".";
-            // Start/stop is off while the pass runs, and on again after it.
-            List<bool> startStop = new List<bool>();
-            _form.startStopBtn.EnabledChanged += delegate { startStop.Add(_form.startStopBtn.Enabled); };
             _form.sendReceiveAllBtn.PerformClick();
-            WaitFor(() => TestFolder.EventsLog().Contains(skipped) && _form.sendReceiveAllBtn.Enabled && _form.startStopBtn.Enabled);
-            Assert.Equal(new[] { false, true }, startStop);
+            WaitFor(() => TestFolder.EventsLog().Contains(skipped) && _form.sendReceiveAllBtn.Enabled);
             Assert.Contains(skipped, TestFolder.EventsLog());
             Assert.Equal("Stopped", _form.serviceActionLbl.Text);
             Assert.True(Field<Button>(_form, "saveConnectionsBtn").Enabled);

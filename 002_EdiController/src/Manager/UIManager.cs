@@ -840,8 +840,7 @@ namespace EdiController.Manager
         }
 
         /// <summary>
-        /// Like SetStopedUI, but also re-enables the start/stop commands that SetActiveUIOnce
-        /// disabled.
+        /// Like SetStopedUI, but also makes sure the start/stop commands are enabled.
         /// </summary>
         public static void SetStopedUIOnce()
         {
@@ -872,8 +871,8 @@ namespace EdiController.Manager
         }
 
         /// <summary>
-        /// Like SetActiveUI, but start/stop is also disabled, so a manual run cannot be interrupted
-        /// by starting or stopping the service.
+        /// Like SetActiveUI: start/stop stays enabled and shows the stop text, so it cancels a
+        /// manual run through CancelOperation.
         /// </summary>
         public static void SetActiveUIOnce()
         {
@@ -889,9 +888,6 @@ namespace EdiController.Manager
             SetEnabledToControls(_mainForm.operationTab.Controls, false);
             SetEnabledToControls(_mainForm.otherTab.Controls, false);
             SetEnabledToControls(_mainForm.emailTab.Controls, false);
-            _mainForm.startStopBtn.Enabled = false;
-            _mainForm.startStopToolStripMenuItem.Enabled = false;
-            _mainForm.startStopToolStripMenuItem1.Enabled = false;
             _mainForm.startStopBtn.Text = Resources.stopButton;
             _mainForm.startStopToolStripMenuItem.Text = Resources.stopButton;
             _mainForm.startStopToolStripMenuItem1.Text = Resources.stopButton;
